@@ -1,0 +1,19 @@
+namespace Com.Google.Android.Gms.Games.Stats
+{
+	/// <summary>
+	/// Read-only getters for one player's play and spending statistics.
+	/// </summary>
+	public interface PlayerStats
+	{
+		float getAverageSessionLength();
+		float getChurnProbability();
+		int getDaysSinceLastPlayed();
+		int getNumberOfPurchases();
+		int getNumberOfSessions();
+		float getSessionPercentile();
+		float getSpendPercentile();
+		float getSpendProbability();
+		float getHighSpenderProbability();
+		float getTotalSpendNext28Days();
+	}
+}

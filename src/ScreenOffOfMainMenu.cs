@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no members; placing it on an object adds no behaviour.
+/// </summary>
+public class ScreenOffOfMainMenu : MonoBehaviour
+{
+}
