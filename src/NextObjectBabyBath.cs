@@ -90,9 +90,9 @@ public class NextObjectBabyBath : MonoBehaviour
         }
         if (Spung != null)
         {
-            // Spung must have a Drag_Telrara component; enabling it lets the sponge be dragged only
+            // Spung must have a Drag component; enabling it lets the sponge be dragged only
             // after the wait.
-            Spung.GetComponent<Drag_Telrara>().enabled = true;
+            Spung.GetComponent<Drag>().enabled = true;
         }
     }
     public void ShampoImage()

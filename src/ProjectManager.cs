@@ -25,7 +25,7 @@ public class ProjectManager
 	public static ActivateNextIcon activateNextIcon;
 	public static CompletionParticle complParticle;
 	public static Packet_Particle packetParticle;
-	public static Indicator indicator;
+	public static indicatorController indicator;
 	public static bottleDraging drag;
 	public static ActiveThisInScene activeInScene;
 	public static MomyAnimationController LipsChange;

@@ -60,8 +60,8 @@ public class ShowerBabybath : MonoBehaviour
 		}
 		soapWash.SetActive(false);
 		nextPackets[0].SetActive(true);
-		// nextPackets needs at least three entries, and entry 1 must carry a Drag_Telrara.
-		nextPackets[1].GetComponent<Drag_Telrara>().enabled=true;
+		// nextPackets needs at least three entries, and entry 1 must carry a Drag.
+		nextPackets[1].GetComponent<Drag>().enabled=true;
 	
 		nextPackets[2].SetActive(true);
 		

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The indicator ProjectManager.ind refers to.
+/// </summary>
+public class AfterAnimOnIndicator4 : MonoBehaviour
+{
+}
