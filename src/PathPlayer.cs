@@ -43,8 +43,7 @@ public class PathPlayer : MonoBehaviour
         }
         else if (toTransform == ToTransform.ScaleFrom)
         {
-            // ScaleFrom is sent to ScaleTo, so it acts the same as ScaleTo.
-            iTween.ScaleTo(this.gameObject, iTween.Hash("path", iTweenPath.GetPath(pathName), "time", time, "easeType", EaseType, "loopType", loopType, "delay", delay));
+            iTween.ScaleFrom(this.gameObject, iTween.Hash("path", iTweenPath.GetPath(pathName), "time", time, "easeType", EaseType, "loopType", loopType, "delay", delay));
 
         }
         else if (toTransform == ToTransform.ScaleTo)

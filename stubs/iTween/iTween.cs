@@ -1,13 +1,16 @@
 // Stand-in for iTween (Pixelplacement): the static Move/Scale/Rotate/Shake calls src makes. Each call
 // adds an iTween component to the target; it runs the tween in its own Update (scaled time) and
-// removes itself when a non-looping tween ends. A new tween of the same kind replaces the running one.
+// removes itself when a non-looping tween ends. A new tween of the same kind replaces the running one,
+// unless both have the same arguments (a call made every frame): then the running one goes on.
+// Paths are Catmull-Rom splines through the nodes, each section taking the same time; the From calls
+// put the object at the start at once; each loop waits the delay again; the default ease is easeOutExpo.
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { linear, easeInOutExpo, easeInOutBack, easeInBack }
+	public enum EaseType { linear, easeInOutExpo, easeInOutBack, easeInBack, easeOutExpo }
 	public enum LoopType { none, loop, pingPong }
 
 	enum Kind { Move, Scale, Rotate, ShakePosition, ShakeRotation }
@@ -18,10 +21,9 @@ public class iTween : MonoBehaviour
 	Hashtable args;
 	EaseType ease;
 	LoopType loop;
-	float time, delay, elapsed, total;
-	bool local, started, dead;
+	float time, delay, elapsed;
+	bool local, begun, spline, dead;
 	Vector3[] points;
-	float[] lengths;
 	Vector3 rest, amount;
 
 	public static Hashtable Hash(params object[] args)
@@ -52,14 +54,16 @@ public class iTween : MonoBehaviour
 		Hashtable a = new Hashtable(System.StringComparer.OrdinalIgnoreCase);
 		foreach (DictionaryEntry e in args)
 			a[e.Key] = e.Value;
-		if (a.ContainsKey("path") && !(a["path"] is Vector3[]))
+		if (a.ContainsKey("path") && !(a["path"] is Vector3[] && ((Vector3[])a["path"]).Length > 1))
 		{
-			Debug.Log("iTween: no path nodes given to " + target.name);
+			Debug.Log("iTween: no path of two nodes or more given to " + target.name);
 			return;
 		}
 		foreach (iTween old in target.GetComponents<iTween>())
 			if (old.kind == kind && !old.dead)
 			{
+				if (old.mode == mode && Same(old.args, a))
+					return;
 				old.dead = true;
 				Destroy(old);
 			}
@@ -69,9 +73,24 @@ public class iTween : MonoBehaviour
 		t.args = a;
 		t.time = t.Num("time", 1f);
 		t.delay = t.Num("delay", 0f);
-		t.ease = Parse<EaseType>(a["easetype"]);
+		t.ease = a.ContainsKey("easetype") ? Parse<EaseType>(a["easetype"]) : EaseType.easeOutExpo;
 		t.loop = Parse<LoopType>(a["looptype"]);
 		t.local = t.Flag("islocal", false);
+		if (mode == Mode.From)
+		{
+			t.Begin();
+			t.Set(t.Along(0f));
+		}
+	}
+
+	static bool Same(Hashtable a, Hashtable b)
+	{
+		if (a.Count != b.Count)
+			return false;
+		foreach (DictionaryEntry e in b)
+			if (!a.ContainsKey(e.Key) || !Equals(a[e.Key], e.Value))
+				return false;
+		return true;
 	}
 
 	static T Parse<T>(object v) where T : struct
@@ -111,9 +130,11 @@ public class iTween : MonoBehaviour
 			tr.rotation = Quaternion.Euler(v);
 	}
 
-	// Takes the start values when the delay ends and lays the tween out as a polyline of points.
+	// Takes the start values when the delay ends (at once for From) and lays out the points: the two
+	// ends, or the nodes of a path with the object's own value before them (To) or after them (From).
 	void Begin()
 	{
+		begun = true;
 		Vector3 cur = Get();
 		rest = cur;
 		amount = Axes(args["amount"] is Vector3 ? (Vector3)args["amount"] : Vector3.zero);
@@ -123,11 +144,20 @@ public class iTween : MonoBehaviour
 		if (path != null)
 		{
 			List<Vector3> list = new List<Vector3>(path);
-			if (mode == Mode.From)
-				list.Reverse();
-			if (Flag("movetopath", true))
+			if (mode == Mode.From && list[list.Count - 1] != cur)
+				list.Add(cur);
+			else if (mode != Mode.From && list[0] != cur && Flag("movetopath", true))
 				list.Insert(0, cur);
+			// Catmull-Rom control points: the ends mirrored, or wrapped round when the path is closed.
+			list.Insert(0, list[0] + (list[0] - list[1]));
+			list.Add(list[list.Count - 1] + (list[list.Count - 1] - list[list.Count - 2]));
+			if (list[1] == list[list.Count - 2])
+			{
+				list[0] = list[list.Count - 3];
+				list[list.Count - 1] = list[2];
+			}
 			points = list.ToArray();
+			spline = true;
 		}
 		else
 		{
@@ -141,23 +171,20 @@ public class iTween : MonoBehaviour
 				b = a + new Vector3(Mathf.DeltaAngle(a.x, b.x), Mathf.DeltaAngle(a.y, b.y), Mathf.DeltaAngle(a.z, b.z));
 			points = new Vector3[] { a, b };
 		}
-		lengths = new float[points.Length];
-		for (int i = 1; i < points.Length; i++)
-			lengths[i] = lengths[i - 1] + Vector3.Distance(points[i - 1], points[i]);
-		total = lengths[points.Length - 1];
 	}
 
-	// Point at fraction t of the arc length; eases that overshoot extend the end segments.
+	// Point at eased fraction t: the spline clamped to its ends (as iTween does), else the two ends
+	// unclamped so that eases that overshoot do.
 	Vector3 Along(float t)
 	{
-		if (points.Length == 1)
-			return points[0];
-		float d = t * total;
-		int i = 1;
-		while (i < points.Length - 1 && lengths[i] < d)
-			i++;
-		float seg = lengths[i] - lengths[i - 1];
-		return seg > 0f ? Vector3.LerpUnclamped(points[i - 1], points[i], (d - lengths[i - 1]) / seg) : points[i];
+		if (!spline)
+			return Vector3.LerpUnclamped(points[0], points[1], t);
+		t = Mathf.Clamp01(t);
+		int sections = points.Length - 3;
+		int i = System.Math.Min(Mathf.FloorToInt(t * sections), sections - 1);
+		float u = t * sections - i;
+		Vector3 a = points[i], b = points[i + 1], c = points[i + 2], d = points[i + 3];
+		return 0.5f * ((-a + 3f * b - 3f * c + d) * (u * u * u) + (2f * a - 5f * b + 4f * c - d) * (u * u) + (-a + c) * u + 2f * b);
 	}
 
 	float Ease(float t)
@@ -169,6 +196,8 @@ public class iTween : MonoBehaviour
 				if (t <= 0f || t >= 1f)
 					return Mathf.Clamp01(t);
 				return t < 0.5f ? 0.5f * Mathf.Pow(2f, 20f * t - 10f) : 1f - 0.5f * Mathf.Pow(2f, 10f - 20f * t);
+			case EaseType.easeOutExpo:
+				return 1f - Mathf.Pow(2f, -10f * t);
 			case EaseType.easeInBack:
 				return t * t * ((s + 1f) * t - s);
 			case EaseType.easeInOutBack:
@@ -183,6 +212,8 @@ public class iTween : MonoBehaviour
 		}
 	}
 
+	// Each loop runs time seconds and then waits the delay again: loop starts over from the start,
+	// pingPong turns back from the end.
 	void Update()
 	{
 		if (dead || args == null)
@@ -190,27 +221,24 @@ public class iTween : MonoBehaviour
 		elapsed += Time.deltaTime;
 		if (elapsed < delay)
 			return;
-		if (!started)
-		{
-			started = true;
+		if (!begun)
 			Begin();
-		}
 		bool shake = kind == Kind.ShakePosition || kind == Kind.ShakeRotation;
-		float p = time > 0f ? (elapsed - delay) / time : 1f;
+		float run = elapsed - delay, cycle = time + delay;
+		int n = loop == LoopType.none || cycle <= 0f ? 0 : Mathf.FloorToInt(run / cycle);
+		float p = time > 0f ? Mathf.Min((run - n * cycle) / time, 1f) : 1f;
 		bool end = loop == LoopType.none && p >= 1f;
-		if (end)
-			p = 1f;
-		else if (loop == LoopType.loop || shake)
-			p = Mathf.Repeat(p, 1f);
-		else if (loop == LoopType.pingPong)
-			p = Mathf.PingPong(p, 1f);
+		if (loop == LoopType.loop && p >= 1f)
+			p = 0f;
+		else if (loop == LoopType.pingPong && n % 2 == 1)
+			p = 1f - p;
 		if (shake)
 		{
 			Vector3 r = new Vector3(Random.Range(-amount.x, amount.x), Random.Range(-amount.y, amount.y), Random.Range(-amount.z, amount.z));
 			Set(end ? rest : rest + r * (1f - p));
 		}
 		else
-			Set(Along(Ease(p)));
+			Set(Along(p >= 1f ? 1f : p <= 0f ? 0f : Ease(p)));
 		if (end)
 		{
 			dead = true;
