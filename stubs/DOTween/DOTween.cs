@@ -11,7 +11,7 @@ namespace DG.Tweening
 	public abstract class Tween
 	{
 		internal Object target;
-		internal System.Action<float> apply;	// gets the fraction of the current loop done (1 at the very end)
+		internal System.Action<float> apply;	// gets the loops done so far (1.5 = halfway through the second)
 		internal float duration, position;
 		internal int loops = 1;
 		internal Ease ease;
@@ -38,8 +38,7 @@ namespace DG.Tweening
 			if (killed || target == null)
 				return;
 			float n = duration > 0f ? position / duration : loops < 0 ? 0f : loops;
-			// Each loop starts over from the start values (LoopType.Restart, DOTween's default).
-			apply(loops >= 0 && n >= loops ? 1f : n - Mathf.FloorToInt(n));
+			apply(loops >= 0 ? Mathf.Min(n, loops) : n);
 		}
 
 		internal void Play()
@@ -63,7 +62,7 @@ namespace DG.Tweening
 
 	public static class DOTweenExtensions
 	{
-		// LocalAxisAdd: adds endValue (degrees) about the local axes to the start rotation over duration.
+		// LocalAxisAdd: adds endValue (degrees) about the local axes every duration seconds.
 		public static Tweener DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode)
 		{
 			Quaternion start = target.localRotation;
