@@ -273,7 +273,8 @@ public class AdMob : MonoBehaviour
 	/// </summary>
 	public static void HideBanner()
 	{
-		bannerView.Hide();
+		if (bannerView != null)
+			bannerView.Hide();
 	}
 
 	public static void DestroyBanner()

@@ -50,7 +50,7 @@ public class MoreGamesBanner : MonoBehaviour
 	void ChangeIcon ()
 	{
 		if (PlayerPrefs.GetInt ("RemoveAds") != 1) {
-			if (PlayerPrefs.GetString ("CanShowPromotionBanner") == "YES") {
+			if (PlayerPrefs.GetString ("CanShowPromotionBanner") == "YES" || count >= 5) {
 				if (swapable == "YES") {
 					// With swapping on, the fifth rotation sets the flag to NO and has CheckLink
 					// re-evaluate, which requests the AdMob banner. Needs an object named Check

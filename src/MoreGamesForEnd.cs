@@ -49,7 +49,7 @@ public class MoreGamesForEnd : MonoBehaviour
     {
         same = false;
         // An icon that would link back to this game itself is swapped for slot 7.
-        if (PlayerPrefs.GetString("Game" + itemNumber + "Url") == GetLink.myRatingUrl)
+        if (PlayerPrefs.GetString("Dialog" + itemNumber + "BannerStoreUrl") == AdsIds.appId)
             same = true;
 
 
@@ -63,9 +63,9 @@ public class MoreGamesForEnd : MonoBehaviour
     public void ImageClicked()
     {
         if (!same)
-            Application.OpenURL(PlayerPrefs.GetString("Game" + itemNumber + "Url"));
+            Application.OpenURL(PlayerPrefs.GetString("Dialog" + itemNumber + "BannerStoreUrl"));
         else
-            Application.OpenURL(PlayerPrefs.GetString("Game7Url"));
+            Application.OpenURL(PlayerPrefs.GetString("Dialog7BannerStoreUrl"));
 
     }
     IEnumerator downloadImg(string url)
