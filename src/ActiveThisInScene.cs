@@ -4,7 +4,7 @@ public class ActiveThisInScene : MonoBehaviour {
 	public GameObject TopGames;
 	// Use this for initialization
 	void Start () {
-		
+		ProjectManager.activeInScene = this;
 	}
 	
 	// Update is called once per frame
