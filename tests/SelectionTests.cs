@@ -22,6 +22,7 @@ public class SelectionTests : GameTest
 				Make (moms [i]);
 				iTweenPath path = Make (paths [i]).AddComponent<iTweenPath> ();
 				path.pathName = paths [i];
+				path.nodes.Add (Vector3.zero);
 				path.nodes.Add (Vector3.one);
 			}
 			GameObject canvas = Make ("Canvas");
