@@ -25,9 +25,7 @@ public class FCharacterList : MonoBehaviour {
 	
 	charList.Add(character1);
 	charList.Add(character2);
-	// The list holds character2 twice and leaves out character3, so the index order differs from
-	// the field names.
-	charList.Add(character2);
+	charList.Add(character3);
 	charList.Add(character4);
 	charList.Add(character5);
 	charList.Add(character6);

@@ -1,0 +1,356 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class MiniGameTests : GameTest
+{
+	MiniGame gate;
+	CTimer timer;
+	FSpawner spawner;
+	GameObject oddOneGame, adCaller;
+	List<CHitting> characters = new List<CHitting> ();
+
+	public MiniGameTests ()
+	{
+		Launch ();
+		DProjectManager.loadSceneName = "BabyCare";
+	}
+
+	void Launch ()
+	{
+		UnityEngine.Random.InitState (10);
+		Host.SetScreen (360, 640);
+		Scenes.Register ();
+		Host.Register ("CMainScene", MainScene);
+	}
+
+	/// <summary>
+	/// What CMainScene holds: the gate, the tap game and the odd-one game.
+	/// </summary>
+	void MainScene ()
+	{
+		MainCamera ();
+		Make ("AdMob").AddComponent<AdMob> ();
+		adCaller = Make ("AdCallerCMain");
+		With<ChartBoostGeneric> (adCaller).enabled = false;
+		gate = Make ("MiniGame").AddComponent<MiniGame> ();
+		gate.lastScene = "BabyBath";
+		gate.setTargetScore = true;
+		gate.targetScore = 25;
+		gate.gamePlayDialog = Make ("PlayDialog");
+		gate.playGame = Make ("PlayGame", gate.gamePlayDialog);
+		gate.score300 = Make ("Score300", gate.gamePlayDialog, false);
+		gate.gameReplayDialog = Make ("ReplayDialog", null, false);
+		gate.replayText = Make ("ReplayText", gate.gameReplayDialog);
+		gate.replayTextTimes = Make ("ReplayTextTimes", gate.gameReplayDialog, false);
+		With<Image> (Make ("1", gate.replayTextTimes)).enabled = false;
+
+		GameObject game = gate.miniGame = Make ("TapGame", null, false);
+		With<CGamePlayCount> (game);
+		With<CHighScore> (game).fontSize = 40;
+		With<Animator> (game);
+		With<CmultiRez> (game);
+		GameObject round = Make ("Round", game, false);
+		CPlay play = With<CPlay> (Make ("PlayButton", Make ("StartScreen", game)));
+		With<BoxCollider2D> (play.gameObject);
+		play.lay = 1;
+		play.arr = new [] { round };
+		GameObject timeOver = Make ("TimeOver", game, false);
+		With<BoxCollider2D> (timeOver);
+		With<CRestart> (timeOver).layer = 1;
+		With<CFinalScore> (timeOver);
+		With<CFinalHighScore> (timeOver);
+		timer = With<CTimer> (Make ("Timmer", round));
+		timer.timer = 30;
+		timer.timeOver = timeOver;
+		GameObject popUp = Host.Prefab ("PopUp"), bomb = Host.Prefab ("Bomb");
+		With<CDestroyscoreanim> (popUp);
+		With<CBombDestroy> (bomb);
+		CActivateObjects buckets = With<CActivateObjects> (Make ("Buckets", round));
+		buckets.buckets = new GameObject[9];
+		characters.Clear ();
+		for (int i = 0; i < 9; i++) {
+			GameObject bucket = buckets.buckets [i] = Make ("Bucket", round);
+			CGeneratingObjects generating = With<CGeneratingObjects> (bucket);
+			generating.parent = Make ("Holder", bucket, false);
+			With<Animator> (generating.parent);
+			With<CAnimationReset> (generating.parent);
+			generating.objects = new GameObject[4];
+			for (int type = 1; type <= 4; type++) {
+				CHitting character = With<CHitting> (generating.objects [type - 1] = Make ("Character" + type, generating.parent));
+				With<BoxCollider2D> (character.gameObject);
+				With<AudioSource> (character.gameObject);
+				With<SpriteRenderer> (character.gameObject);
+				character.characterType = type;
+				character.parent = generating.parent;
+				character.charscore = character.coinscore = character.time = popUp;
+				character.bomb = bomb;
+				characters.Add (character);
+			}
+			bucket.transform.position = new Vector3 (i % 3 * 1.5f - 1.5f, i / 3 * 2 - 3, 0);
+		}
+
+		oddOneGame = gate.miniGameTapOddOne = Make ("OddOneGame", null, false);
+		With<FGamePlayCount> (oddOneGame);
+		With<FHighScore> (oddOneGame).fontSize = 40;
+		GameObject background = Make ("Background", oddOneGame);
+		With<SpriteRenderer> (background);
+		With<FBackgroundChange> (background).backgrounds = new [] { Sprite ("Park"), Sprite ("Room"), Sprite ("Beach") };
+		GameObject oddTimeOver = Make ("OddTimeOver", oddOneGame, false);
+		With<BoxCollider2D> (oddTimeOver);
+		With<FRestart> (oddTimeOver);
+		With<FFinalScore> (oddTimeOver);
+		With<FFinalHighScore> (oddTimeOver);
+		FTimer oddTimer = With<FTimer> (Make ("OddTimer", oddOneGame, false));
+		oddTimer.timer = 10;
+		oddTimer.timeOver = oddTimeOver;
+		spawner = With<FSpawner> (Make ("spawner", oddOneGame, false));
+		for (int set = 1; set <= 10; set++)
+			Host.Set (spawner, "character" + set, new [] { Cell ("Set" + set, false), Cell ("Set" + set + "Odd", true) });
+		FPlay oddPlay = With<FPlay> (Make ("OddPlayButton", Make ("OddStartScreen", oddOneGame)));
+		With<BoxCollider2D> (oddPlay.gameObject);
+		oddPlay.plays = new [] { spawner.gameObject, oddTimer.gameObject };
+	}
+
+	static GameObject Cell (string name, bool odd)
+	{
+		GameObject cell = Host.Prefab (name);
+		Make ("Mark", cell, false);
+		With<BoxCollider2D> (cell);
+		With<AudioSource> (cell);
+		With<FSpriteClick> (cell).isOdd = odd;
+		return cell;
+	}
+
+	GameObject[] Cells ()
+	{
+		GameObject[] cells = (GameObject[])typeof(FSpawner).GetField ("spritez", BindingFlags.NonPublic | BindingFlags.Instance).GetValue (spawner);
+		return Array.FindAll (cells, cell => cell != null);
+	}
+
+	void StartRound ()
+	{
+		Host.LoadScene ("CMainScene");
+		Host.Frame ();
+		gate.StartMiniGame ();
+		Host.Tap (GameObject.Find ("PlayButton"));
+	}
+
+	void StartOddOne ()
+	{
+		Host.LoadScene ("CMainScene");
+		oddOneGame.SetActive (true);
+		Host.Frame ();
+		Host.Tap (GameObject.Find ("OddPlayButton"));
+	}
+
+	/// <summary>
+	/// Runs the round until a character of the type pops; the others' pop clips end (Reset).
+	/// </summary>
+	CHitting Popped (int type)
+	{
+		for (int frame = 0; frame < 1000; frame++, Host.Frame ())
+			foreach (CHitting character in characters)
+				if (character.gameObject.activeInHierarchy) {
+					if (character.characterType == type)
+						return character;
+					character.parent.SendMessage ("Reset");
+				}
+		return null;
+	}
+
+	/// <summary>
+	/// Pops the character's bucket until it shows, as CActivateObjects does, each pop's clip ending.
+	/// </summary>
+	static void Show (CHitting character)
+	{
+		do {
+			character.parent.SendMessage ("Reset");
+			character.transform.parent.parent.SendMessage ("Generate");
+		} while (!character.gameObject.activeInHierarchy);
+	}
+
+	[Fact]
+	public void TheGateOpensOnPlayOnTheScorePanelOrOnTheReplayDialog ()
+	{
+		Host.LoadScene ("CMainScene");
+		Host.Frame ();
+		Assert.Same (gate, DProjectManager.miniGame);
+		Assert.Equal (25, DProjectManager.requiredScore);
+		Assert.True (gate.playGame.activeSelf);
+		gate.StartMiniGame ();
+		Assert.True (gate.miniGame.activeSelf);
+		Assert.False (gate.gamePlayDialog.activeSelf || gate.gameReplayDialog.activeSelf);
+
+		DProjectManager.loadSceneName = "BabyBath";
+		Host.LoadScene ("CMainScene");
+		Host.Frame ();
+		Assert.True (gate.score300.activeSelf);
+		Assert.False (gate.playGame.activeSelf);
+		DProjectManager.isReplay = true;
+		Host.LoadScene ("CMainScene");
+		Host.Frame ();
+		Assert.False (DProjectManager.isReplay);
+		Assert.True (gate.gameReplayDialog.activeSelf && gate.replayTextTimes.activeSelf);
+		Assert.False (gate.miniGame.activeSelf || gate.miniGameTapOddOne.activeSelf || gate.gamePlayDialog.activeSelf);
+		Assert.True (GameObject.Find ("1").GetComponent<Image> ().enabled);
+		gate.VideoWatched ();
+		Host.Frame ();
+		Assert.Equal ("BabyBath", Application.loadedLevelName);
+		DProjectManager.isReplay = true;
+		Host.LoadScene ("CMainScene");
+		Host.Frame ();
+		Assert.False (gate.replayTextTimes.activeSelf);
+		gate.SceneSelection ();
+		Host.Run (0.1f);
+		Assert.NotNull (GameObject.Find ("SceneSelection"));
+		PlayerPrefs.SetInt ("RemoveAds", 1);
+		Host.LoadScene ("CMainScene");
+		Host.Frame ();
+		Assert.Equal ("BabyBath", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void TheTapGameScoresItsCharactersAndGoesOnAtTheRequiredScore ()
+	{
+		StartRound ();
+		Assert.False (GameObject.Find ("StartScreen"));
+		CHitting character = Popped (1);
+		Host.Tap (character.gameObject);
+		Assert.Equal (5, CCAppController.Cscore);
+		Assert.True (character.GetComponent<AudioSource> ().isPlaying);
+		Assert.Equal (new [] { "Scale" }, character.parent.GetComponent<Animator> ().triggers);
+		GameObject.Find ("PopUp(Clone)").SendMessage ("Destroy");
+		Host.Frame ();
+		Assert.Null (GameObject.Find ("PopUp(Clone)"));
+		Host.Tap (Popped (3).gameObject);
+		CHitting clock = Popped (2);
+		float left = timer.timer;
+		Host.Tap (clock.gameObject);
+		Assert.InRange (timer.timer - left, 1.9f, 2);
+		Assert.Contains ("Score : 25", Host.Labels);
+		Assert.Equal (20, gate.miniGame.GetComponent<CHighScore> ().bubbleStyle.fontSize);
+		Host.Run (timer.timer - 9.5f);
+		Assert.Contains ("09", Host.Labels);
+
+		Host.RunUntil (() => CCAppController.Ctimeover);
+		Assert.True (GameObject.Find ("TimeOver"));
+		Assert.False (timer.gameObject.activeSelf);
+		Host.Frame ();
+		Assert.Equal (new [] { "Score : 25", "25", "25" }, Host.Labels);
+		Assert.Equal ("BabyCare", Application.loadedLevelName);
+		Assert.Equal (25, PlayerPrefs.GetInt ("CHighScore"));
+		Assert.True (ProjectManager.isFromGamePlay);
+	}
+
+	[Fact]
+	public void ARoundBelowTheRequiredScoreOrTheBombReplaysTheScene ()
+	{
+		StartRound ();
+		CHitting coin = Popped (3);
+		Host.Tap (coin.gameObject);
+		UnityEngine.Object.Instantiate (coin.bomb).SendMessage ("Dest");
+		Assert.Equal (0, timer.timer);
+		Host.Run (0.1f);
+		Assert.Equal (20, PlayerPrefs.GetInt ("CHighScore"));
+		Assert.True (gate.gameReplayDialog.activeSelf);
+		Assert.Equal (0, CCAppController.Cscore);
+
+		gate.StartMiniGame ();
+		Host.Tap (GameObject.Find ("PlayButton"));
+		CCAppController.Cbombing = true;
+		Host.Frame ();
+		Assert.Contains ("Jerk", gate.miniGame.GetComponent<Animator> ().triggers);
+		CCAppController.Cbombing = false;
+		Show (characters [0]);
+		Host.Tap (characters [0].gameObject);
+		Assert.Equal (5, CCAppController.Cscore);
+		Show (characters [3]);
+		Host.Tap (characters [3].gameObject);
+		Assert.True (gate.gameReplayDialog.activeSelf);
+		Assert.Equal (0, CCAppController.Cscore);
+	}
+
+	[Fact]
+	public void ATapScoresOncePerShowing ()
+	{
+		StartRound ();
+		CHitting character = Popped (1);
+		Host.Tap (character.gameObject);
+		Host.Tap (character.gameObject);
+		Assert.Equal (5, CCAppController.Cscore);
+		Show (character);
+		Host.Tap (character.gameObject);
+		Assert.Equal (10, CCAppController.Cscore);
+	}
+
+	[Fact]
+	public void TheOddOneGameCountsTapsOnItsGridUntilTimeIsOver ()
+	{
+		StartOddOne ();
+		GameObject[] cells = Cells ();
+		Assert.Equal (4, cells.Length);
+		GameObject odd = Array.Find (cells, cell => cell.GetComponent<FSpriteClick> ().isOdd);
+		Host.Tap (odd);
+		Assert.Equal (1, CCAppController.Fscore);
+		Assert.True (odd.transform.GetChild (0).gameObject.activeSelf);
+		Host.Run (0.5f);
+		Assert.True (odd == null);
+		GameObject common = Array.Find (Cells (), cell => !cell.GetComponent<FSpriteClick> ().isOdd);
+		Host.Tap (common);
+		Assert.Equal (1, CCAppController.Fscore);
+		Assert.Equal (2, CCAppController.FnoOfGames);
+		Assert.Contains ("Score : 1", Host.Labels);
+		Assert.Contains (GameObject.Find ("Background").GetComponent<SpriteRenderer> ().sprite.name, new [] { "Park", "Room" });
+		Host.RunUntil (() => CCAppController.Ftimeover);
+		Host.Frame ();
+		Assert.Empty (Cells ());
+		Assert.True (adCaller.GetComponent<ChartBoostGeneric> ().enabled);
+		Host.Run (0.1f);
+		Assert.Equal ("BabyCare", Application.loadedLevelName);
+		Assert.Equal (1, PlayerPrefs.GetInt ("FHighScore"));
+		Assert.Equal (0, CCAppController.Fscore);
+	}
+
+	[Fact]
+	public void TheGridGrowsEverySecondRoundUpToFourByFourAndShowsEverySet ()
+	{
+		StartOddOne ();
+		List<int> sizes = new List<int> ();
+		string sets = "";
+		for (int round = 0; round < 13; round++) {
+			GameObject[] cells = Cells ();
+			sizes.Add (cells.Length);
+			sets += cells [0].name;
+			Host.Tap (cells [0]);
+			Host.Run (0.5f);
+		}
+		Assert.Equal (new [] { 4, 4, 6, 6, 9, 9, 12, 12, 16, 16, 16, 16, 16 }, sizes);
+		Assert.Contains ("Set3", sets);
+	}
+
+	[Fact]
+	public void TheHighScoresAreReadBackOnTheNextLaunch ()
+	{
+		StartOddOne ();
+		Assert.Equal (0, PlayerPrefs.GetInt ("FHighScore", -1));
+		Host.Tap (Array.Find (Cells (), cell => cell.GetComponent<FSpriteClick> ().isOdd));
+		Host.Run (11);
+		StartRound ();
+		Host.Tap (Popped (3).gameObject);
+		Host.Run (31);
+		Assert.Equal (20, PlayerPrefs.GetInt ("CHighScore"));
+
+		Host.Reset (false);
+		Launch ();
+		Host.LoadScene ("CMainScene");
+		gate.miniGame.SetActive (true);
+		oddOneGame.SetActive (true);
+		Host.Frame ();
+		Assert.Equal (20, CCAppController.Chighscore);
+		Assert.Equal (1, CCAppController.Fhighscore);
+	}
+}
