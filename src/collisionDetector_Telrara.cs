@@ -32,8 +32,8 @@ public class collisionDetector_Telrara : MonoBehaviour
         }
 
 
-        // Only "babyouch" gets lip2 here, but the injection check below sets the baby's lips again
-        // for all msg values, so the call it makes takes effect.
+        // The injection check below sets the baby's lips again for all msg values, so "babyouch"
+        // is checked there too to keep its lip2.
         if (msg == "babyouch")
         {
             ProjectManager.BabyLipsChanges(LipAnim1.lip2, 1.5f);
@@ -44,7 +44,7 @@ public class collisionDetector_Telrara : MonoBehaviour
         }
 
 
-        if (msg == "injection")
+        if (msg == "injection" || msg == "babyouch")
         {
             ProjectManager.BabyLipsChanges(LipAnim1.lip2, 1.5f);
         }

@@ -1,0 +1,58 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class SceneEffectTests : CareSceneTest
+{
+	[Fact]
+	public void EyesBlinkLightsToggleAndTheParticlesStayAcrossScenes ()
+	{
+		Sprite open = Sprite ("open"), closed = Sprite ("closed");
+		SpriteRenderer eye = null, torch = null, lamp = null;
+		Image babyEye = null;
+		GameObject bulb = null;
+		Host.Register ("MomCare", () => MainCamera ());
+		Host.Build (() => {
+			Scene (SoundName.flashlightSwitch);
+			eye = Make ("Eye").AddComponent<SpriteRenderer> ();
+			With<Eye_Blinking> (eye.gameObject);
+			babyEye = Make ("BabyEye").AddComponent<Image> ();
+			With<Eye_Blinking> (babyEye.gameObject);
+			torch = Make ("Torch").AddComponent<SpriteRenderer> ();
+			With<SpriteOnOff> (torch.gameObject).OnOffOnClick = true;
+			lamp = Make ("Lamp").AddComponent<SpriteRenderer> ();
+			With<SpriteOnOff> (lamp.gameObject);
+			bulb = Make ("Bulb");
+			bulb.AddComponent<SpriteRenderer> ().sprite = open;
+			bulb.AddComponent<AudioSource> ().clip = AudioClip.Create ("click", 4410, 1, 44100, false);
+			Toggle_Sprite toggle = With<Toggle_Sprite> (bulb);
+			toggle.spritesToToggle = new [] { open, closed };
+			toggle.onOffAfterTime = 0.5f;
+		});
+		Host.Run (0.38f);
+		Assert.True (eye.enabled && babyEye.enabled);
+		Assert.Same (open, bulb.GetComponent<SpriteRenderer> ().sprite);
+		Host.Run (0.14f);
+		Assert.Same (closed, bulb.GetComponent<SpriteRenderer> ().sprite);
+		Host.Run (0.1f);
+		Assert.False (eye.enabled || babyEye.enabled || lamp.enabled);
+		Assert.True (torch.enabled);
+		Host.Run (0.4f);
+		Assert.Same (open, bulb.GetComponent<SpriteRenderer> ().sprite);
+		Assert.True (bulb.GetComponent<AudioSource> ().isPlaying);
+		Host.Run (0.36f);
+		Assert.False (eye.enabled || babyEye.enabled);
+		Assert.True (lamp.enabled && torch.enabled);
+		Assert.True (Host.RunUntil (() => eye.enabled, 1.24f));
+
+		torch.SendMessage ("OnClickSpriteOnOff");
+		Assert.False (torch.enabled);
+		Assert.True (Playing (SoundName.flashlightSwitch));
+
+		Host.LoadScene ("MomCare");
+		ProjectManager.playparticles (Particle_name.Ending_celebrations);
+		Assert.True (Particle ("Ending_celebrations") == new Vector3 (0, -6.62f, 0));
+		ProjectManager.play_at_pos (Particle_name.Task_Complition, new Vector2 (1, 2));
+		Assert.True (Particle () == new Vector3 (1, 2, 0));
+	}
+}
