@@ -6,7 +6,7 @@ public class JoyStickMoves : MonoBehaviour
     public float speed = 5f;
     public string msg;
     /// <summary>
-    /// Nothing in the shown code sets this to true, so the movement calls in Update run only if
+    /// Set by a touch that begins on this collider; the movement calls in Update run only while
     /// check is true.
     /// </summary>
     private bool check = false;
@@ -41,7 +41,7 @@ public class JoyStickMoves : MonoBehaviour
         {
             if (Utility.isClicked_2D(gameObject.GetComponent<BoxCollider2D>()))
             {
-
+                check = true;
             }
         }
 

@@ -12,7 +12,9 @@ public class powderAnim : MonoBehaviour
         // Stores the child's start position so endingAnim can put it back when the animation is
         // played again.
         initaialPosition = Child.transform.position;
-
+    }
+    void OnEnable()
+    {
         // The back button stays off while the powder animation runs and comes back in OnDisable.
         GameObject.Find("BackButton").GetComponent<tk2dButton>().enabled = false;
     }

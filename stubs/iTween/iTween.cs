@@ -1,6 +1,7 @@
 // Stand-in for iTween (Pixelplacement): the static Move/Scale/Rotate/Shake calls src makes. Each call
 // adds an iTween component to the target; it runs the tween in its own Update (scaled time) and
-// removes itself when a non-looping tween ends. A new tween of the same kind replaces the running one.
+// removes itself when a non-looping tween ends. A new tween of the same kind replaces the running one,
+// unless it repeats the running one's arguments.
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
@@ -60,6 +61,10 @@ public class iTween : MonoBehaviour
 		foreach (iTween old in target.GetComponents<iTween>())
 			if (old.kind == kind && !old.dead)
 			{
+				// As iTween does for a call repeated from Update: the same tween asked for again
+				// keeps running and the new one is dropped.
+				if (old.mode == mode && Same(old.args, a))
+					return;
 				old.dead = true;
 				Destroy(old);
 			}
@@ -72,6 +77,16 @@ public class iTween : MonoBehaviour
 		t.ease = Parse<EaseType>(a["easetype"]);
 		t.loop = Parse<LoopType>(a["looptype"]);
 		t.local = t.Flag("islocal", false);
+	}
+
+	static bool Same(Hashtable x, Hashtable y)
+	{
+		if (x.Count != y.Count)
+			return false;
+		foreach (DictionaryEntry e in y)
+			if (!x.ContainsKey(e.Key) || !Equals(x[e.Key], e.Value))
+				return false;
+		return true;
 	}
 
 	static T Parse<T>(object v) where T : struct
