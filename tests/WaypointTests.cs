@@ -19,18 +19,18 @@ public class WaypointTests : GameTest
 	}
 
 	[Fact]
-	public void RotationHelperTurnsAboutLocalXAndStartsOverEachDuration ()
+	public void RotationHelperAddsItsRotationAboutLocalXEachDuration ()
 	{
 		RotationHelper helper = null;
 		Host.Build (() => {
 			helper = Make ("wheel").AddComponent<RotationHelper> ();
-			helper.rotation = 360;
-			helper.duration = 4;
+			helper.rotation = 30;
+			helper.duration = 1;
 		});
 		Host.Run (0.52f);
-		Near (45, helper.transform.localEulerAngles.x);
-		Host.Run (8);
-		Near (45, helper.transform.localEulerAngles.x);
+		Near (15, helper.transform.localEulerAngles.x);
+		Host.Run (2);
+		Near (75, helper.transform.localEulerAngles.x);
 		Assert.Equal (0, helper.transform.localEulerAngles.y);
 	}
 
