@@ -45,6 +45,16 @@ public class RewardedVideoTests : GameTest
 	}
 
 	[Fact]
+	public void AFailedLoadAsksForTheVideoAgain ()
+	{
+		Host.Frame ();
+		AppLovin.ShowRewardedInterstitial ();
+		Assert.False (AppLovin.IsIncentInterstitialReady ());
+		GameObject.Find ("Lovin").SendMessage ("onAppLovinEventReceived", "LOADFAILED");
+		Assert.True (AppLovin.IsIncentInterstitialReady ());
+	}
+
+	[Fact]
 	public void WithNoVideoLoadedThePanelCanShowAndTheErrorPopupGrantsAPendingReward ()
 	{
 		game.WatchVideoCaller ();
