@@ -673,11 +673,20 @@ namespace UnityEngine
 		}
 
 		/// <summary>
+		/// The method a message reaches: one taking the value (else one taking none), or one taking
+		/// none when value is NoValue.
+		/// </summary>
+		static MethodInfo Receiver (Type type, string name, object value)
+		{
+			return value != NoValue ? Method (type, name, 1) ?? Method (type, name, 0) : Method (type, name, 0);
+		}
+
+		/// <summary>
 		/// Calls a method by name with the value, or without one when value is NoValue.
 		/// </summary>
 		internal static object Invoke (MonoBehaviour mb, string name, object value)
 		{
-			MethodInfo m = value != NoValue ? Method (mb.GetType (), name, 1) ?? Method (mb.GetType (), name, 0) : Method (mb.GetType (), name, 0);
+			MethodInfo m = Receiver (mb.GetType (), name, value);
 			if (m == null) {
 				Debug.LogError ("Trying to call method " + mb.GetType ().Name + "." + name + " that does not exist or does not take these arguments.");
 				return null;
@@ -691,7 +700,7 @@ namespace UnityEngine
 				return;
 			bool received = false;
 			foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour> ())
-				if ((value != NoValue ? Method (mb.GetType (), name, 1) ?? Method (mb.GetType (), name, 0) : Method (mb.GetType (), name, 0)) != null) {
+				if (Receiver (mb.GetType (), name, value) != null) {
 					received = true;
 					if (Invoke (mb, name, value) is IEnumerator routine)
 						StartCoroutine (mb, routine);

@@ -18,8 +18,6 @@ public class iTweenPath : MonoBehaviour
 
 	void OnDisable() { paths.Remove(this); }
 
-	void OnDestroy() { paths.Remove(this); }
-
 	// A copy of the nodes of the enabled path of that name (any case), or null.
 	public static Vector3[] GetPath(string requestedName)
 	{
