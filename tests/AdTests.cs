@@ -19,7 +19,7 @@ public class AdTests : GameTest
 		Host.SetIdentifier ("com.example.mothercare");
 		Host.Register ("MainMenu", () => {
 			MainCamera ();
-			AdsIds ids = With<AdsIds> (Make ("AdsIds"));
+			AdsIds ids = Make ("AdsIds").AddComponent<AdsIds> ();
 			ids.Account = AccountTypePrivacyPolicy.RPS;
 			ids.AccountType = AccountName.TikTokIOS;
 			ids.adMobBanner = "banner-id";
@@ -27,13 +27,13 @@ public class AdTests : GameTest
 			Make ("AdMob").AddComponent<AdMob> ();
 			Make ("GetLink").AddComponent<GetLink> ();
 			GameObject ads = Make ("Ads");
-			DontDestroy1 keep = With<DontDestroy1> (ads);
+			DontDestroy1 keep = ads.AddComponent<DontDestroy1> ();
 			keep.banner = promotion = Make ("PromotionBanner", ads);
 			keep.topGame = topGames = Make ("TopGames", ads);
-			CheckLink check = With<CheckLink> (Make ("Check Links"));
+			CheckLink check = Make ("Check Links").AddComponent<CheckLink> ();
 			check.promotionBanner = promotion;
 			check.moreGames = moreGames = Make ("MoreGames", null, false);
-			handler = With<AdDialogHandler> (Make ("AdDialogHandler"));
+			handler = Make ("AdDialogHandler").AddComponent<AdDialogHandler> ();
 			button = Make ("Button");
 			button.AddComponent<BoxCollider2D> ();
 			button.AddComponent<tk2dButton> ();

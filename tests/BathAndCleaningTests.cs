@@ -11,17 +11,17 @@ public class BathAndCleaningTests : GameTest
 		Host.Build (() => {
 			MainCamera ();
 			back = Make ("BackButton");
-			With<tk2dButton> (back);
-			With<BoxCollider> (back);
+			back.AddComponent<tk2dButton> ();
+			back.AddComponent<BoxCollider> ();
 			diaper = Make ("diaper", null, false);
 			GameObject fold = Make ("fold", diaper), hand = Make ("hand", diaper), dirt = Make ("dirt");
-			With<BoxCollider2D> (fold);
+			fold.AddComponent<BoxCollider2D> ();
 			for (int i = 0; i < 4; i++) {
 				GameObject go = Make ("tab" + i, diaper);
 				go.transform.position = new Vector3 (i - 1.5f, -3, -1);
-				With<BoxCollider2D> (go).size = Vector2.one / 2;
-				With<AudioSource> (go);
-				diaperFliping tab = tabs [i] = With<diaperFliping> (go);
+				go.AddComponent<BoxCollider2D> ().size = Vector2.one / 2;
+				go.AddComponent<AudioSource> ();
+				diaperFliping tab = tabs [i] = go.AddComponent<diaperFliping> ();
 				tab.OtherObject = fold;
 				tab.FlipingObj = Make ("flap" + i, diaper);
 				tab.rotationAngle = 90;
@@ -29,9 +29,9 @@ public class BathAndCleaningTests : GameTest
 				tab.main = diaper;
 				tab.dirtToHide = dirt;
 			}
-			powderAnim powdering = With<powderAnim> (powder = Make ("powder", null, false));
+			powderAnim powdering = (powder = Make ("powder", null, false)).AddComponent<powderAnim> ();
 			powdering.Child = Make ("puff", powder);
-			With<SpriteRenderer> (powdering.powderMain = Make ("powderMain")).enabled = false;
+			(powdering.powderMain = Make ("powderMain")).AddComponent<SpriteRenderer> ().enabled = false;
 			Button (-2, diaper).ExtraButtons = true;
 			Button (2, powder);
 		});
@@ -42,8 +42,8 @@ public class BathAndCleaningTests : GameTest
 	{
 		GameObject go = Make (item.name + "Button");
 		go.transform.position = new Vector3 (x, 2, 0);
-		With<BoxCollider2D> (go);
-		mainWorking button = With<mainWorking> (go);
+		go.AddComponent<BoxCollider2D> ();
+		mainWorking button = go.AddComponent<mainWorking> ();
 		button.MainItem = item;
 		button.otherItems = new [] { diaper, powder };
 		return button;
@@ -90,14 +90,14 @@ public class BabyBathTests : GameTest
 	{
 		GameObject go = Make (name, null, active);
 		go.transform.position = new Vector3 (x, y, 0);
-		With<BoxCollider2D> (go).isTrigger = trigger;
-		With<Animator> (go).enabled = false;
+		go.AddComponent<BoxCollider2D> ().isTrigger = trigger;
+		go.AddComponent<Animator> ().enabled = false;
 		return go;
 	}
 
 	static GameObject Button (string name, float y, ShowerBabybath shower, string message)
 	{
-		tk2dButton button = With<tk2dButton> (Item (name, -3, y));
+		tk2dButton button = Item (name, -3, y).AddComponent<tk2dButton> ();
 		button.targetObject = shower.gameObject;
 		button.messageName = message;
 		return button.gameObject;
@@ -120,11 +120,11 @@ public class BabyBathTests : GameTest
 		ShowerBabybath shower = null;
 		Host.Build (() => {
 			MainCamera ();
-			With<Rigidbody2D> (bottle = Item ("bottle", 3, 0));
-			With<Rigidbody2D> (sponge = Item ("sponge", 3, -2, false));
-			With<Drag> (sponge).enabled = false;
-			With<ParticleSystem> (sponge.GetComponent<Drag> ().particles = Make ("foam"));
-			NextObjectBabyBath pour = With<NextObjectBabyBath> (Item ("head", 0, 2, true, true));
+			(bottle = Item ("bottle", 3, 0)).AddComponent<Rigidbody2D> ();
+			(sponge = Item ("sponge", 3, -2, false)).AddComponent<Rigidbody2D> ();
+			sponge.AddComponent<Drag> ().enabled = false;
+			(sponge.GetComponent<Drag> ().particles = Make ("foam")).AddComponent<ParticleSystem> ();
+			NextObjectBabyBath pour = Item ("head", 0, 2, true, true).AddComponent<NextObjectBabyBath> ();
 			pour.currentObj = pour.ShampoBottleAnim = bottle;
 			pour.playAnimation = Make ("pour", null, false);
 			pour.soapCollider = Make ("soapCollider");
@@ -132,7 +132,7 @@ public class BabyBathTests : GameTest
 			pour.nextObj = pour.Spung = sponge;
 			pour.nextcollider = body = Item ("body", 0, -1, false, true);
 			pour.nextindicator = Make ("spongePointer", null, false);
-			NextObjectBabyBath rub = With<NextObjectBabyBath> (body);
+			NextObjectBabyBath rub = body.AddComponent<NextObjectBabyBath> ();
 			rub.currentObj = sponge;
 			rub.spungisOn = rub.foamImages = true;
 			rub.shampoImage = Item ("shampooImage", 5, 5, false);
@@ -140,21 +140,21 @@ public class BabyBathTests : GameTest
 			rub.FoamStillImage = Make ("foamStill", null, false);
 			rub.nextObj = Make ("showerStep", null, false);
 
-			shower = With<ShowerBabybath> (Make ("shower"));
+			shower = Make ("shower").AddComponent<ShowerBabybath> ();
 			shower.soapWash = Make ("soapWash", null, false);
 			shower.shampowash = Make ("shampooWash", null, false);
 			shower.soapWashIndicator = Make ("soapPointer");
 			shower.shampoWashIndicator = Make ("shampooPointer");
 			shower.itemsToTurnAnimations = new [] { Item ("tap", 5, 5), Item ("water", 5, 5) };
 			shower.nextPackets = new [] { Make ("rinse", null, false), Make ("sponge2"), Make ("towel", null, false) };
-			With<Drag> (shower.nextPackets [1]).enabled = false;
+			shower.nextPackets [1].AddComponent<Drag> ().enabled = false;
 			GameObject soap = Make ("soap");
 			shower.destoryObjects = new [] { soap, soap, soap, soap, Button ("soapButton", 4, shower, "SoapWash") };
 			shower.destoryImages = true;
 			shower.foamMask = Item ("foamMask", 5, 5);
 			shower.shampo = Make ("shampoo");
 			Button ("rinseButton", -4, shower, "ShampoWash");
-			With<SpriteRenderer> (shower.teddy = Make ("teddy"));
+			(shower.teddy = Make ("teddy")).AddComponent<SpriteRenderer> ();
 			Make ("wetTeddy", shower.teddy, false);
 		});
 		Host.Frame ();

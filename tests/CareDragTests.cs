@@ -27,7 +27,7 @@ public class CareDragTests : CareSceneTest
 		GameObject pointer = Make ("Pointer");
 		ParticleSystem bubbles = Make ("Bubbles").AddComponent<ParticleSystem> ();
 		tool.AddComponent<SpriteRenderer> ().sprite = resting;
-		Drag drag = With<Drag> (tool);
+		Drag drag = tool.AddComponent<Drag> ();
 		drag.moveAway = 0.5f;
 		drag.indicator = pointer;
 		drag.particles = bubbles.gameObject;
@@ -53,7 +53,7 @@ public class CareDragTests : CareSceneTest
 	{
 		GameObject target = null, icon = null, hint = null, layer = null, next = null, current = null;
 		Host.Build (() => {
-			With<DragHh> (tool);
+			tool.AddComponent<DragHh> ();
 			current = Make ("Current");
 			next = Make ("Next", null, false);
 			icon = Make ("Icon");
@@ -62,7 +62,7 @@ public class CareDragTests : CareSceneTest
 			target = Box ("Wound", new Vector3 (0, 2, 0), current);
 			target.AddComponent<SpriteRenderer> ().enabled = false;
 			target.AddComponent<Animator> ().enabled = false;
-			Item_Script_f item = With<Item_Script_f> (target);
+			Item_Script_f item = target.AddComponent<Item_Script_f> ();
 			item.Item = target;
 			item.Item_Icon = icon;
 			item.Hint_Item = hint;
@@ -94,15 +94,15 @@ public class CareDragTests : CareSceneTest
 		Host.Build (() => {
 			mouth = Box ("Mouth", new Vector3 (0, 2, 0));
 			mouth.AddComponent<Animator> ();
-			With<ColorController> (mouth);
-			bottleDraging bottle = With<bottleDraging> (tool);
+			mouth.AddComponent<ColorController> ();
+			bottleDraging bottle = tool.AddComponent<bottleDraging> ();
 			bottle.detectCollisionWithThisObject = bottle.targetMouseUpDown = mouth;
 			bottle.messageNameOnCollision = "SetDefault";
 			bottle.SendMessageOnMouseDown = bottle.SendMessageOnMouseUp = true;
 			bottle.messageNameDown = "StartTransparency";
 			bottle.messageNameUp = "StopTransparency";
 			pupil = Make ("Pupil");
-			EyeMovement eye = With<EyeMovement> (pupil);
+			EyeMovement eye = pupil.AddComponent<EyeMovement> ();
 			eye.eye = Make ("Eye");
 			eye.XminClampValue = eye.YminClampValue = -1;
 			eye.XmaxClampValue = eye.YmaxClampValue = 0.1f;
@@ -128,23 +128,23 @@ public class CareDragTests : CareSceneTest
 		SpriteRenderer momLips = null, babyLips = null;
 		GameObject bath = null, bathDone = null, baby = null;
 		Host.Build (() => {
-			With<DragHh> (tool);
-			MomyAnimationController mom = With<MomyAnimationController> (Make ("Mom"));
+			tool.AddComponent<DragHh> ();
+			MomyAnimationController mom = Make ("Mom").AddComponent<MomyAnimationController> ();
 			mom.lipExpression = Make ("MomLips");
 			mom.lips = lips;
 			momLips = mom.lipExpression.AddComponent<SpriteRenderer> ();
-			babyAnimationController babyFace = With<babyAnimationController> (Make ("Baby"));
+			babyAnimationController babyFace = Make ("Baby").AddComponent<babyAnimationController> ();
 			babyFace.lipExpression = Make ("BabyLips");
 			babyFace.lips = lips;
 			babyLips = babyFace.lipExpression.AddComponent<SpriteRenderer> ();
 			bath = Box ("Bath", new Vector3 (-1.5f, 2, 0), null, true);
 			bathDone = Make ("BathDone", null, false);
-			collisionDetector_Telrara detector = With<collisionDetector_Telrara> (bath);
+			collisionDetector_Telrara detector = bath.AddComponent<collisionDetector_Telrara> ();
 			detector.msg = "ouch";
 			detector.shower = true;
 			detector.ObjectToBeActivate = bathDone;
 			baby = Box ("BabyArm", new Vector3 (1.5f, 2, 0), null, true);
-			With<collisionDetector_Telrara> (baby).msg = "babyouch";
+			baby.AddComponent<collisionDetector_Telrara> ().msg = "babyouch";
 		});
 		Host.Drag (new Vector3 (0, -3, 0), new Vector3 (-1.5f, 2, 0));
 		Assert.Equal ("ouch", momLips.sprite.name);

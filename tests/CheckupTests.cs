@@ -8,15 +8,15 @@ public class CheckupTests : GameTest
 		GameObject lips = Make ("lips", face.gameObject);
 		Host.Set (face, "lipExpression", lips);
 		Host.Set (face, "lips", new [] { Sprite ("rest"), Sprite ("lip2"), Sprite ("lip3"), Sprite ("sad") });
-		return With<SpriteRenderer> (lips);
+		return lips.AddComponent<SpriteRenderer> ();
 	}
 
 	static GameObject Button (string name, float x, ClickEvents_Telrara target, string message)
 	{
 		GameObject go = Make (name);
 		go.transform.position = new Vector3 (x, 0, 0);
-		With<BoxCollider2D> (go);
-		tk2dButton button = With<tk2dButton> (go);
+		go.AddComponent<BoxCollider2D> ();
+		tk2dButton button = go.AddComponent<tk2dButton> ();
 		button.targetObject = target.gameObject;
 		button.messageName = message;
 		return go;
@@ -25,8 +25,8 @@ public class CheckupTests : GameTest
 	static ClickEvents_Telrara Step (string name, string next)
 	{
 		GameObject go = Make (name);
-		With<NexTObjectToActivate> (go).NextObject = Make (next, null, false);
-		return With<ClickEvents_Telrara> (go);
+		go.AddComponent<NexTObjectToActivate> ().NextObject = Make (next, null, false);
+		return go.AddComponent<ClickEvents_Telrara> ();
 	}
 
 	[Fact]
@@ -38,10 +38,10 @@ public class CheckupTests : GameTest
 		Host.Build (() => {
 			MainCamera ();
 			Sounds (SoundName.B_P);
-			mom = Lips (With<MomyAnimationController> (Make ("mom")));
-			baby = Lips (With<babyAnimationController> (Make ("baby")));
+			mom = Lips (Make ("mom").AddComponent<MomyAnimationController> ());
+			baby = Lips (Make ("baby").AddComponent<babyAnimationController> ());
 			pressure = Step ("pressure", "sampleStep");
-			With<Animator> (pressure.niddle = Make ("needle")).enabled = false;
+			(pressure.niddle = Make ("needle")).AddComponent<Animator> ().enabled = false;
 			pressure.Bpframe1 = Make ("frame1", null, false);
 			pressure.Bpframe2 = Button ("frame2", 0, pressure, "BpClicked");
 			sample = Step ("sample", "tubeStep");
@@ -49,19 +49,19 @@ public class CheckupTests : GameTest
 			sample.ind = Make ("samplePointer");
 			sample.bloodButon = Button ("bloodButton", 2, sample, "BloodSampleOn");
 			for (int i = 0; i < 3; i++)
-				With<SpriteRenderer> (Make ("part" + i, sample.bloodButon));
+				Make ("part" + i, sample.bloodButon).AddComponent<SpriteRenderer> ();
 
-			tube = With<AnimationHandler> (Make ("tube"));
+			tube = Make ("tube").AddComponent<AnimationHandler> ();
 			tube.transform.position = Vector3.left * 2;
-			With<BoxCollider2D> (tube.gameObject);
-			tube.myAnimations = With<Animation> (tube.gameObject);
+			tube.gameObject.AddComponent<BoxCollider2D> ();
+			tube.myAnimations = tube.gameObject.AddComponent<Animation> ();
 			tube.animationDelayTime = 1;
 			tube.expressionChangeTime = 0.5f;
 			tube.selectAnimation = LipAnim.Sad;
 			tube.selectBabyAnimation = LipAnim1.lip3;
 			tube.indicator = Make ("tubePointer");
-			With<BoxCollider2D> (tube.TubeParent = Make ("tubeParent"));
-			With<SpriteRenderer> (tube.TubeParent);
+			(tube.TubeParent = Make ("tubeParent")).AddComponent<BoxCollider2D> ();
+			tube.TubeParent.AddComponent<SpriteRenderer> ();
 		});
 		Host.Frame ();
 

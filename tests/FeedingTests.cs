@@ -17,10 +17,10 @@ public class FeedingTests : CareSceneTest
 			milkPointer = Make ("MilkPointer", null, false);
 			glass = Box ("Glass", new Vector3 (0, -4, 0));
 			glass.AddComponent<Rigidbody2D> ();
-			With<DragHh> (glass);
+			glass.AddComponent<DragHh> ();
 			for (int i = 0; i < 4; i++) {
 				triggers [i] = Box ("Shake" + i, new Vector3 (i % 2 * 4 - 2, i / 2 * 3, 0), null, true);
-				ShakeScene shake = With<ShakeScene> (triggers [i]);
+				ShakeScene shake = triggers [i].AddComponent<ShakeScene> ();
 				shake.ObjToOn = fruits [i] = Make ("Fruit" + i, null, false);
 				shake.milk = milk;
 				shake.milkIndicator = milkPointer;
@@ -61,9 +61,9 @@ public class FeedingTests : CareSceneTest
 		Host.Build (() => {
 			Scene (SoundName.eat, SoundName.tasty, SoundName.gameplay);
 			camera = GameObject.Find ("Main Camera");
-			With<FruitsChanger> (Make ("Fruits")).index = 12;
+			Make ("Fruits").AddComponent<FruitsChanger> ().index = 12;
 			FruitsChanger.fruitIndicator = fruitPointer = Make ("FruitPointer", null, false);
-			shaking = With<StartShaking> (Make ("Blender"));
+			shaking = Make ("Blender").AddComponent<StartShaking> ();
 			shaking.cap = cap = Make ("Cap", null, false);
 			shaking.Shaked = shaken = Make ("Shaken", null, false);
 			for (int i = 0; i < 5; i++)
@@ -72,14 +72,14 @@ public class FeedingTests : CareSceneTest
 			plate = Make ("Plate");
 			for (int i = 0; i < 11; i++)
 				eatables [i] = Make ("Eatable" + i, plate, false);
-			With<PlatesFruits> (plate).Eatables = eatables;
+			plate.AddComponent<PlatesFruits> ().Eatables = eatables;
 			pack = Make ("Pack", plate);
 			piece = Make ("Piece", pack);
 			piece.transform.localPosition = new Vector3 (1, 1, 0);
 			food = Box ("Food", new Vector3 (0, -3, 0), pack);
 			food.AddComponent<Rigidbody2D> ();
-			With<DragHh> (food);
-			MouthCollider mouth = With<MouthCollider> (Box ("Mouth", new Vector3 (0, 2, 0), null, true));
+			food.AddComponent<DragHh> ();
+			MouthCollider mouth = Box ("Mouth", new Vector3 (0, 2, 0), null, true).AddComponent<MouthCollider> ();
 			mouth.thinkingbubble = bubble = Make ("ThinkingBubble", null, false);
 			mouth.fruitPlate = plate;
 			mouth.fruitsPackParent = pack;

@@ -64,9 +64,4 @@ public abstract class GameTest : IDisposable
 		s.name = name;
 		return s;
 	}
-
-	protected static T With<T> (GameObject go) where T : Component
-	{
-		return go.AddComponent<T> ();
-	}
 }

@@ -35,7 +35,7 @@ public class MiniGameTests : GameTest
 		MainCamera ();
 		Make ("AdMob").AddComponent<AdMob> ();
 		adCaller = Make ("AdCallerCMain");
-		With<ChartBoostGeneric> (adCaller).enabled = false;
+		adCaller.AddComponent<ChartBoostGeneric> ().enabled = false;
 		gate = Make ("MiniGame").AddComponent<MiniGame> ();
 		gate.lastScene = "BabyBath";
 		gate.setTargetScore = true;
@@ -46,44 +46,44 @@ public class MiniGameTests : GameTest
 		gate.gameReplayDialog = Make ("ReplayDialog", null, false);
 		gate.replayText = Make ("ReplayText", gate.gameReplayDialog);
 		gate.replayTextTimes = Make ("ReplayTextTimes", gate.gameReplayDialog, false);
-		With<Image> (Make ("1", gate.replayTextTimes)).enabled = false;
+		Make ("1", gate.replayTextTimes).AddComponent<Image> ().enabled = false;
 
 		GameObject game = gate.miniGame = Make ("TapGame", null, false);
-		With<CGamePlayCount> (game);
-		With<CHighScore> (game).fontSize = 40;
-		With<Animator> (game);
-		With<CmultiRez> (game);
+		game.AddComponent<CGamePlayCount> ();
+		game.AddComponent<CHighScore> ().fontSize = 40;
+		game.AddComponent<Animator> ();
+		game.AddComponent<CmultiRez> ();
 		GameObject round = Make ("Round", game, false);
-		CPlay play = With<CPlay> (Make ("PlayButton", Make ("StartScreen", game)));
-		With<BoxCollider2D> (play.gameObject);
+		CPlay play = Make ("PlayButton", Make ("StartScreen", game)).AddComponent<CPlay> ();
+		play.gameObject.AddComponent<BoxCollider2D> ();
 		play.lay = 1;
 		play.arr = new [] { round };
 		GameObject timeOver = Make ("TimeOver", game, false);
-		With<BoxCollider2D> (timeOver);
-		With<CRestart> (timeOver).layer = 1;
-		With<CFinalScore> (timeOver);
-		With<CFinalHighScore> (timeOver);
-		timer = With<CTimer> (Make ("Timmer", round));
+		timeOver.AddComponent<BoxCollider2D> ();
+		timeOver.AddComponent<CRestart> ().layer = 1;
+		timeOver.AddComponent<CFinalScore> ();
+		timeOver.AddComponent<CFinalHighScore> ();
+		timer = Make ("Timmer", round).AddComponent<CTimer> ();
 		timer.timer = 30;
 		timer.timeOver = timeOver;
 		GameObject popUp = Host.Prefab ("PopUp"), bomb = Host.Prefab ("Bomb");
-		With<CDestroyscoreanim> (popUp);
-		With<CBombDestroy> (bomb);
-		CActivateObjects buckets = With<CActivateObjects> (Make ("Buckets", round));
+		popUp.AddComponent<CDestroyscoreanim> ();
+		bomb.AddComponent<CBombDestroy> ();
+		CActivateObjects buckets = Make ("Buckets", round).AddComponent<CActivateObjects> ();
 		buckets.buckets = new GameObject[9];
 		characters.Clear ();
 		for (int i = 0; i < 9; i++) {
 			GameObject bucket = buckets.buckets [i] = Make ("Bucket", round);
-			CGeneratingObjects generating = With<CGeneratingObjects> (bucket);
+			CGeneratingObjects generating = bucket.AddComponent<CGeneratingObjects> ();
 			generating.parent = Make ("Holder", bucket, false);
-			With<Animator> (generating.parent);
-			With<CAnimationReset> (generating.parent);
+			generating.parent.AddComponent<Animator> ();
+			generating.parent.AddComponent<CAnimationReset> ();
 			generating.objects = new GameObject[4];
 			for (int type = 1; type <= 4; type++) {
-				CHitting character = With<CHitting> (generating.objects [type - 1] = Make ("Character" + type, generating.parent));
-				With<BoxCollider2D> (character.gameObject);
-				With<AudioSource> (character.gameObject);
-				With<SpriteRenderer> (character.gameObject);
+				CHitting character = (generating.objects [type - 1] = Make ("Character" + type, generating.parent)).AddComponent<CHitting> ();
+				character.gameObject.AddComponent<BoxCollider2D> ();
+				character.gameObject.AddComponent<AudioSource> ();
+				character.gameObject.AddComponent<SpriteRenderer> ();
 				character.characterType = type;
 				character.parent = generating.parent;
 				character.charscore = character.coinscore = character.time = popUp;
@@ -94,24 +94,24 @@ public class MiniGameTests : GameTest
 		}
 
 		oddOneGame = gate.miniGameTapOddOne = Make ("OddOneGame", null, false);
-		With<FGamePlayCount> (oddOneGame);
-		With<FHighScore> (oddOneGame).fontSize = 40;
+		oddOneGame.AddComponent<FGamePlayCount> ();
+		oddOneGame.AddComponent<FHighScore> ().fontSize = 40;
 		GameObject background = Make ("Background", oddOneGame);
-		With<SpriteRenderer> (background);
-		With<FBackgroundChange> (background).backgrounds = new [] { Sprite ("Park"), Sprite ("Room"), Sprite ("Beach") };
+		background.AddComponent<SpriteRenderer> ();
+		background.AddComponent<FBackgroundChange> ().backgrounds = new [] { Sprite ("Park"), Sprite ("Room"), Sprite ("Beach") };
 		GameObject oddTimeOver = Make ("OddTimeOver", oddOneGame, false);
-		With<BoxCollider2D> (oddTimeOver);
-		With<FRestart> (oddTimeOver);
-		With<FFinalScore> (oddTimeOver);
-		With<FFinalHighScore> (oddTimeOver);
-		FTimer oddTimer = With<FTimer> (Make ("OddTimer", oddOneGame, false));
+		oddTimeOver.AddComponent<BoxCollider2D> ();
+		oddTimeOver.AddComponent<FRestart> ();
+		oddTimeOver.AddComponent<FFinalScore> ();
+		oddTimeOver.AddComponent<FFinalHighScore> ();
+		FTimer oddTimer = Make ("OddTimer", oddOneGame, false).AddComponent<FTimer> ();
 		oddTimer.timer = 10;
 		oddTimer.timeOver = oddTimeOver;
-		spawner = With<FSpawner> (Make ("spawner", oddOneGame, false));
+		spawner = Make ("spawner", oddOneGame, false).AddComponent<FSpawner> ();
 		for (int set = 1; set <= 10; set++)
 			Host.Set (spawner, "character" + set, new [] { Cell ("Set" + set, false), Cell ("Set" + set + "Odd", true) });
-		FPlay oddPlay = With<FPlay> (Make ("OddPlayButton", Make ("OddStartScreen", oddOneGame)));
-		With<BoxCollider2D> (oddPlay.gameObject);
+		FPlay oddPlay = Make ("OddPlayButton", Make ("OddStartScreen", oddOneGame)).AddComponent<FPlay> ();
+		oddPlay.gameObject.AddComponent<BoxCollider2D> ();
 		oddPlay.plays = new [] { spawner.gameObject, oddTimer.gameObject };
 	}
 
@@ -119,9 +119,9 @@ public class MiniGameTests : GameTest
 	{
 		GameObject cell = Host.Prefab (name);
 		Make ("Mark", cell, false);
-		With<BoxCollider2D> (cell);
-		With<AudioSource> (cell);
-		With<FSpriteClick> (cell).isOdd = odd;
+		cell.AddComponent<BoxCollider2D> ();
+		cell.AddComponent<AudioSource> ();
+		cell.AddComponent<FSpriteClick> ().isOdd = odd;
 		return cell;
 	}
 

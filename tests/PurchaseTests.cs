@@ -26,15 +26,15 @@ public class PurchaseTests : GameTest
 	{
 		WatchVideo.MainMenuAds = true;
 		Host.Build (() => {
-			With<AdsIds> (Make ("AdsIds")).purchaseIDController = new [] {
+			Make ("AdsIds").AddComponent<AdsIds> ().purchaseIDController = new [] {
 				new PurchaseID_Controller { purchaseableType = ProductType.NonConsumable, purchaseID = "com.example.unlockall" },
 				new PurchaseID_Controller { purchaseableType = ProductType.Consumable, purchaseID = "com.example.coins" },
 				new PurchaseID_Controller { purchaseableType = ProductType.NonConsumable, purchaseID = "com.example.removeads" }
 			};
 			Make ("AdMob").AddComponent<AdMob> ();
-			CheckLink check = With<CheckLink> (Make ("Check Links"));
+			CheckLink check = Make ("Check Links").AddComponent<CheckLink> ();
 			GameObject ads = Make ("Ads");
-			DontDestroy1 keep = With<DontDestroy1> (ads);
+			DontDestroy1 keep = ads.AddComponent<DontDestroy1> ();
 			keep.banner = check.promotionBanner = Make ("PromotionBanner", ads);
 			keep.topGame = topGames = Make ("TopGames", ads);
 			store = Make ("MyIAPManager").AddComponent<MyIAPManager> ();

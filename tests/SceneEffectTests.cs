@@ -15,17 +15,17 @@ public class SceneEffectTests : CareSceneTest
 		Host.Build (() => {
 			Scene (SoundName.flashlightSwitch);
 			eye = Make ("Eye").AddComponent<SpriteRenderer> ();
-			With<Eye_Blinking> (eye.gameObject);
+			eye.gameObject.AddComponent<Eye_Blinking> ();
 			babyEye = Make ("BabyEye").AddComponent<Image> ();
-			With<Eye_Blinking> (babyEye.gameObject);
+			babyEye.gameObject.AddComponent<Eye_Blinking> ();
 			torch = Make ("Torch").AddComponent<SpriteRenderer> ();
-			With<SpriteOnOff> (torch.gameObject).OnOffOnClick = true;
+			torch.gameObject.AddComponent<SpriteOnOff> ().OnOffOnClick = true;
 			lamp = Make ("Lamp").AddComponent<SpriteRenderer> ();
-			With<SpriteOnOff> (lamp.gameObject);
+			lamp.gameObject.AddComponent<SpriteOnOff> ();
 			bulb = Make ("Bulb");
 			bulb.AddComponent<SpriteRenderer> ().sprite = open;
 			bulb.AddComponent<AudioSource> ().clip = AudioClip.Create ("click", 4410, 1, 44100, false);
-			Toggle_Sprite toggle = With<Toggle_Sprite> (bulb);
+			Toggle_Sprite toggle = bulb.AddComponent<Toggle_Sprite> ();
 			toggle.spritesToToggle = new [] { open, closed };
 			toggle.onOffAfterTime = 0.5f;
 		});

@@ -14,23 +14,23 @@ public class SleepingAndAmbulanceTests : GameTest
 		Host.Register ("Sleeping", () => {
 			Sounds (SoundName.dragdrop, SoundName.timetosleep, SoundName.hurry_up);
 			GameObject lamp = Make ("Lamp"), snorting = Make ("snorting", null, false);
-			With<Button> (lamp).enabled = false;
+			lamp.AddComponent<Button> ().enabled = false;
 			slots = new [] { Make ("hint"), Make ("sleeping", null, false), lamp, Make ("eye1"), Make ("eye2"), Make ("hurryUp", null, false) };
 			for (int i = 3; i < 5; i++) {
-				With<Image> (slots [i]);
-				With<SpriteOnOff> (slots [i]);
+				slots [i].AddComponent<Image> ();
+				slots [i].AddComponent<SpriteOnOff> ();
 			}
-			snortingAnimation snore = With<snortingAnimation> (snorting);
+			snortingAnimation snore = snorting.AddComponent<snortingAnimation> ();
 			snore.timeForEachImage = 0.25f;
 			for (int i = 0; i < 5; i++)
 				snores [i] = Make ("z" + i, snorting, false);
 			snore.textureArray = snores;
-			blanket = With<indicatorController> (Make ("blanketStep"));
+			blanket = Make ("blanketStep").AddComponent<indicatorController> ();
 			GameObject cover = Make ("blanket");
-			With<Animator> (cover).enabled = false;
+			cover.AddComponent<Animator> ().enabled = false;
 			blanket.objectsToBeActivated = new [] { Make ("blanketPointer"), cover, lamp };
 			blanket.lampIndi = Make ("lampPointer", null, false);
-			sleep = With<indicatorController> (Make ("lampStep"));
+			sleep = Make ("lampStep").AddComponent<indicatorController> ();
 			sleep.objectsToBeActivated = slots;
 			sleep.snorting = snorting;
 			sleep.nightScene = Make ("night", null, false);
@@ -41,17 +41,17 @@ public class SleepingAndAmbulanceTests : GameTest
 			Sounds (SoundName.buttonpress);
 			ambulance = Arrow ("ambulance", 0, -3);
 			ambulance.tag = "Player";
-			With<Rigidbody2D> (ambulance);
+			ambulance.AddComponent<Rigidbody2D> ();
 			GameObject goal = Arrow ("hospital", 3, 3);
 			goal.GetComponent<BoxCollider2D> ().isTrigger = true;
-			With<minigameFinalPosition> (goal);
-			control_moves up = With<control_moves> (Arrow ("up", -3, -4));
+			goal.AddComponent<minigameFinalPosition> ();
+			control_moves up = Arrow ("up", -3, -4).AddComponent<control_moves> ();
 			up.moving_obj = ambulance;
 			up.msg = "up";
-			JoyStickMoves right = With<JoyStickMoves> (Arrow ("right", -1, -4));
+			JoyStickMoves right = Arrow ("right", -1, -4).AddComponent<JoyStickMoves> ();
 			right.ambulance = ambulance;
 			right.msg = "right";
-			stick = With<JoyStickHandler> (Make ("joystick"));
+			stick = Make ("joystick").AddComponent<JoyStickHandler> ();
 			stick.ambulance = ambulance;
 			stick.speed = 50;
 		});
@@ -61,7 +61,7 @@ public class SleepingAndAmbulanceTests : GameTest
 	{
 		GameObject go = Make (name);
 		go.transform.position = new Vector3 (x, y, 0);
-		With<BoxCollider2D> (go);
+		go.AddComponent<BoxCollider2D> ();
 		return go;
 	}
 

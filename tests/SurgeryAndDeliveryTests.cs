@@ -9,15 +9,15 @@ public class SurgeryAndDeliveryTests : GameTest
 	{
 		GameObject go = Make (name, parent);
 		go.transform.position = new Vector3 (x, y, 0);
-		With<BoxCollider2D> (go);
-		With<SpriteRenderer> (go).enabled = false;
-		With<Animator> (go).enabled = false;
+		go.AddComponent<BoxCollider2D> ();
+		go.AddComponent<SpriteRenderer> ().enabled = false;
+		go.AddComponent<Animator> ().enabled = false;
 		return go;
 	}
 
 	static GameObject Tool (string name)
 	{
-		return With<Rigidbody2D> (Part (name, 0, 4)).gameObject;
+		return Part (name, 0, 4).AddComponent<Rigidbody2D> ().gameObject;
 	}
 
 	static void Drop (GameObject tool, GameObject target)
@@ -45,11 +45,11 @@ public class SurgeryAndDeliveryTests : GameTest
 	{
 		MainCamera ();
 		Sounds (SoundName.baby_crying, SoundName.its_a_boy, SoundName.remove_layer);
-		Host.Set (With<particles_script> (Make ("Particles")), "particle", new System.Collections.Generic.List<particleclass> {
-			new particleclass { id = Particle_name.Task_Complition, particles = With<ParticleSystem> (Host.Prefab ("Task_Complition")) }
+		Host.Set (Make ("Particles").AddComponent<particles_script> (), "particle", new System.Collections.Generic.List<particleclass> {
+			new particleclass { id = Particle_name.Task_Complition, particles = Host.Prefab ("Task_Complition").AddComponent<ParticleSystem> () }
 		});
 		babyPacket = Make ("babyPacket", null, false);
-		Baby_Script_f script = With<Baby_Script_f> (baby = Part ("baby", 0, -2, babyPacket));
+		Baby_Script_f script = (baby = Part ("baby", 0, -2, babyPacket)).AddComponent<Baby_Script_f> ();
 		script.boy = boy = Part ("boy", 5, 5, babyPacket);
 		script.boy2 = boy2 = Part ("boy2", 5, 5, babyPacket);
 		script.girl = girl = Part ("girl", 5, 5, babyPacket);
@@ -63,14 +63,14 @@ public class SurgeryAndDeliveryTests : GameTest
 	{
 		Host.Register ("Surgery_Scene", () => {
 			Delivery ();
-			Marker_Script_f pen = With<Marker_Script_f> (marker = Part ("marker", 0, -1));
+			Marker_Script_f pen = (marker = Part ("marker", 0, -1)).AddComponent<Marker_Script_f> ();
 			pen.Marker = marker;
 			pen.Marker_icon = markerIcon = Tool ("markerIcon");
 			pen.indication = Make ("markerPointer");
 			pen.Current_Packet = Make ("markerPacket");
 			pen.Next_Packet = cutterPacket = Make ("cutterPacket", null, false);
 
-			Drag_Cutter_f cut = With<Drag_Cutter_f> (cutter = Part ("cutter", 1, -2, cutterPacket));
+			Drag_Cutter_f cut = (cutter = Part ("cutter", 1, -2, cutterPacket)).AddComponent<Drag_Cutter_f> ();
 			cut.Cutter = cutter;
 			cut.Cutter_icon = cutterIcon = Tool ("cutterIcon");
 			cut.Marker_line_Packet = marker;
@@ -84,7 +84,7 @@ public class SurgeryAndDeliveryTests : GameTest
 			tool = Tool ("skinTool");
 			GameObject pointer8 = Make ("pointer8", null, false), pointer9 = Make ("pointer9", null, false);
 			foreach (GameObject layer in new [] { left, right }) {
-				Skin_Seprate_Script_f skin = With<Skin_Seprate_Script_f> (layer);
+				Skin_Seprate_Script_f skin = layer.AddComponent<Skin_Seprate_Script_f> ();
 				skin.msg = layer == left ? "tool" : "tool1";
 				skin.Skin_S_T = skin.first_layer = left;
 				skin.Skin_S_T1 = skin.first_layer_left = right;
@@ -95,20 +95,20 @@ public class SurgeryAndDeliveryTests : GameTest
 				skin.Next_Packet = babyPacket;
 			}
 
-			AnimationObjectCaller caller = With<AnimationObjectCaller> (sheet = Part ("sheet", 3, 3));
-			With<SceneEnded_Telrara> (sheet);
+			AnimationObjectCaller caller = (sheet = Part ("sheet", 3, 3)).AddComponent<AnimationObjectCaller> ();
+			sheet.AddComponent<SceneEnded_Telrara> ();
 			caller.FoldedBaby = new [] { Sprite ("folded1"), Sprite ("folded2") };
 			caller.sheetindicator = Make ("sheetPointer");
 			caller.injection = injection = Make ("injection", null, false);
 			caller.chord1 = Part ("chord1", 0, 0);
 			caller.chord2 = chord = Part ("chord2", 0, 0);
 			foreach (GameObject moved in new [] { injection, caller.chord1, chord }) {
-				With<iTweenMoveHelper> (moved).EndPoint = new Vector3 (-1, 1, 0);
+				moved.AddComponent<iTweenMoveHelper> ().EndPoint = new Vector3 (-1, 1, 0);
 				moved.GetComponent<iTweenMoveHelper> ().enabled = false;
 			}
-			CompletionParticle completion = With<CompletionParticle> (Make ("CompletionParticle"));
+			CompletionParticle completion = Make ("CompletionParticle").AddComponent<CompletionParticle> ();
 			completion.treatmentCompleted = Make ("treatmentCompleted", null, false);
-			With<ParticleSystem> (Make ("Stars", completion.gameObject));
+			Make ("Stars", completion.gameObject).AddComponent<ParticleSystem> ();
 		});
 		Host.LoadScene ("Surgery_Scene");
 		Drag (marker, 3);
