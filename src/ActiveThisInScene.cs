@@ -2,9 +2,12 @@ using UnityEngine;
 
 public class ActiveThisInScene : MonoBehaviour {
 	public GameObject TopGames;
+	void Awake () {
+		ProjectManager.activeInScene = this;
+	}
 	// Use this for initialization
 	void Start () {
-		ProjectManager.activeInScene = this;
+		
 	}
 	
 	// Update is called once per frame

@@ -19,6 +19,7 @@ public class GenericSoundOnOff : MonoBehaviour {
             gameObject.GetComponent<SpriteRenderer>().sprite = OnOffSprites[1];
 
             ProjectManager.MFX.StopAll();
+            AudioListener.volume = 0;
         }
 
 

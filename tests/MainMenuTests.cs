@@ -109,6 +109,7 @@ public class SoundTests : GameTest
 		sound = Register ();
 		Assert.Same (off, Shown (sound));
 		Assert.False (Playing (SoundName.gameplay));
+		Assert.Equal (0, AudioListener.volume);
 		sound.SoundOnOff ();
 		Assert.Same (on, Shown (sound));
 		Assert.True (Playing (SoundName.gameplay));

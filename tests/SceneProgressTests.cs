@@ -24,8 +24,12 @@ public class SceneProgressTests : GameTest
 			strip.AddComponent<MoveToScene> ().dialogPreviousLevel = dialog = Make ("dialog", canvas, false);
 			for (int i = 1; i <= 8; i++) {
 				GameObject button = Make ("Scene_" + i, strip);
+				button.transform.localPosition = new Vector3 (i * 2, 0, 0);
 				button.AddComponent<BoxCollider> ().enabled = i == 1;
-				button.AddComponent<tk2dButton> ().messageName = "ShowDialog";
+				tk2dButton tk2d = button.AddComponent<tk2dButton> ();
+				tk2d.messageName = "ShowDialog";
+				tk2d.targetObject = strip;
+				tk2d.messageValue = i + 2;
 				Make ("icon", button);
 				Make ("lock", button);
 			}
@@ -76,13 +80,18 @@ public class SceneProgressTests : GameTest
 		Assert.Equal (0, PlayerPrefs.GetInt ("sceneIndex"));
 
 		GameObject strip = GameObject.Find ("strip");
+		Host.Tap (GameObject.Find ("Scene_3"));
+		Assert.False (dialog.activeSelf);
 		strip.SendMessage ("ShowDialog");
 		Assert.True (dialog.activeSelf);
 		Assert.False (Enabled ("Scene_2") || Enabled ("home-button"));
 		strip.SendMessage ("HideDialog");
 		Assert.True (!dialog.activeSelf && Enabled ("sound-button"));
-		strip.SendMessage ("MoveToSceneFunc", 4);
-		Host.Frame ();
+		Host.Tap (GameObject.Find ("Scene_3"));
+		Assert.True (dialog.activeSelf);
+		Assert.Equal ("CharacterSelection", Application.loadedLevelName);
+		strip.SendMessage ("HideDialog");
+		Host.Tap (GameObject.Find ("Scene_2"));
 		Assert.Equal ("Sleeping", Application.loadedLevelName);
 	}
 

@@ -16,8 +16,8 @@ public class SelectionTests : GameTest
 			MainCamera ();
 			Sounds (SoundName.twinbabies);
 			topGames = Make ("TopGames");
-			Make ("more games").AddComponent<ActiveThisInScene> ().TopGames = topGames;
 			Make ("selection").AddComponent<SelectionScene> ();
+			Make ("more games").AddComponent<ActiveThisInScene> ().TopGames = topGames;
 			for (int i = 0; i < 4; i++) {
 				Make (moms [i]);
 				iTweenPath path = Make (paths [i]).AddComponent<iTweenPath> ();
