@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The fruit chosen for the feeding step (index), and the statics the shake and feeding steps
-/// share, which the scene gives.
+/// share; Awake sets fruitIndicator from the indicator the scene gives.
 /// </summary>
 public class FruitsChanger : MonoBehaviour
 {
@@ -11,9 +11,11 @@ public class FruitsChanger : MonoBehaviour
 	public static GameObject fruitIndicator;
 
 	public int index;
+	public GameObject indicator;
 
 	void Awake ()
 	{
 		_instance = this;
+		fruitIndicator = indicator;
 	}
 }

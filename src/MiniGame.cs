@@ -82,7 +82,7 @@ public class MiniGame : MonoBehaviour
         }
         else
         {
-            miniGame.SetActive(true);
+            miniGameTapOddOne.SetActive(true);
         }
         gamePlayDialog.SetActive(false);
         gameReplayDialog.SetActive(false);

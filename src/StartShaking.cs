@@ -20,7 +20,7 @@ public class StartShaking : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// FruitsChanger.fruitIndicator is static and must be assigned before this runs.
+	/// FruitsChanger.fruitIndicator is static; FruitsChanger's Awake sets it from the scene.
 	/// </summary>
 	public void MilkEnd()
 	{

@@ -61,8 +61,9 @@ public class FeedingTests : CareSceneTest
 		Host.Build (() => {
 			Scene (SoundName.eat, SoundName.tasty, SoundName.gameplay);
 			camera = GameObject.Find ("Main Camera");
-			Make ("Fruits").AddComponent<FruitsChanger> ().index = 12;
-			FruitsChanger.fruitIndicator = fruitPointer = Make ("FruitPointer", null, false);
+			FruitsChanger fruits = Make ("Fruits").AddComponent<FruitsChanger> ();
+			fruits.index = 12;
+			fruits.indicator = fruitPointer = Make ("FruitPointer", null, false);
 			shaking = Make ("Blender").AddComponent<StartShaking> ();
 			shaking.cap = cap = Make ("Cap", null, false);
 			shaking.Shaked = shaken = Make ("Shaken", null, false);

@@ -16,7 +16,6 @@ public class MiniGameTests : GameTest
 	public MiniGameTests ()
 	{
 		Launch ();
-		DProjectManager.loadSceneName = "BabyCare";
 	}
 
 	void Launch ()
@@ -25,6 +24,19 @@ public class MiniGameTests : GameTest
 		Host.SetScreen (360, 640);
 		Scenes.Register ();
 		Host.Register ("CMainScene", MainScene);
+		Host.Register ("CharacterSelection", () => Make ("SceneSelection").AddComponent<SS> ().loadingScenePanel = Make ("Loading", null, false));
+	}
+
+	/// <summary>
+	/// Picks the scene on the scene panel with ads on, which opens CMainScene's gate.
+	/// </summary>
+	void Choose (string scene)
+	{
+		Host.LoadScene ("CharacterSelection");
+		Host.Frame ();
+		GameObject.Find ("SceneSelection").SendMessage ("LoadScene", scene);
+		Host.Frame ();
+		Host.Frame ();
 	}
 
 	/// <summary>
@@ -133,16 +145,15 @@ public class MiniGameTests : GameTest
 
 	void StartRound ()
 	{
-		Host.LoadScene ("CMainScene");
-		Host.Frame ();
+		Choose ("BabyBath");
 		gate.StartMiniGame ();
 		Host.Tap (GameObject.Find ("PlayButton"));
 	}
 
 	void StartOddOne ()
 	{
-		Host.LoadScene ("CMainScene");
-		oddOneGame.SetActive (true);
+		Choose ("BabyCare");
+		gate.StartMiniGame ();
 		Host.Frame ();
 		Host.Tap (GameObject.Find ("OddPlayButton"));
 	}
@@ -176,20 +187,19 @@ public class MiniGameTests : GameTest
 	[Fact]
 	public void TheGateOpensOnPlayOnTheScorePanelOrOnTheReplayDialog ()
 	{
-		Host.LoadScene ("CMainScene");
-		Host.Frame ();
+		Choose ("BabyCleaning");
 		Assert.Same (gate, DProjectManager.miniGame);
 		Assert.Equal (25, DProjectManager.requiredScore);
 		Assert.True (gate.playGame.activeSelf);
 		gate.StartMiniGame ();
-		Assert.True (gate.miniGame.activeSelf);
-		Assert.False (gate.gamePlayDialog.activeSelf || gate.gameReplayDialog.activeSelf);
+		Assert.True (gate.miniGameTapOddOne.activeSelf);
+		Assert.False (gate.miniGame.activeSelf || gate.gamePlayDialog.activeSelf || gate.gameReplayDialog.activeSelf);
 
-		DProjectManager.loadSceneName = "BabyBath";
-		Host.LoadScene ("CMainScene");
-		Host.Frame ();
+		Choose ("BabyBath");
 		Assert.True (gate.score300.activeSelf);
 		Assert.False (gate.playGame.activeSelf);
+		gate.StartMiniGame ();
+		Assert.True (gate.miniGame.activeSelf && !gate.miniGameTapOddOne.activeSelf);
 		DProjectManager.isReplay = true;
 		Host.LoadScene ("CMainScene");
 		Host.Frame ();
@@ -206,6 +216,7 @@ public class MiniGameTests : GameTest
 		Assert.False (gate.replayTextTimes.activeSelf);
 		gate.SceneSelection ();
 		Host.Run (0.1f);
+		Assert.True (ProjectManager.isFromGamePlay);
 		Assert.NotNull (GameObject.Find ("SceneSelection"));
 		PlayerPrefs.SetInt ("RemoveAds", 1);
 		Host.LoadScene ("CMainScene");
@@ -241,7 +252,7 @@ public class MiniGameTests : GameTest
 		Assert.False (timer.gameObject.activeSelf);
 		Host.Frame ();
 		Assert.Equal (new [] { "Score : 25", "25", "25" }, Host.Labels);
-		Assert.Equal ("BabyCare", Application.loadedLevelName);
+		Assert.Equal ("BabyBath", Application.loadedLevelName);
 		Assert.Equal (25, PlayerPrefs.GetInt ("CHighScore"));
 		Assert.True (ProjectManager.isFromGamePlay);
 	}
@@ -346,9 +357,11 @@ public class MiniGameTests : GameTest
 
 		Host.Reset (false);
 		Launch ();
-		Host.LoadScene ("CMainScene");
-		gate.miniGame.SetActive (true);
-		oddOneGame.SetActive (true);
+		Choose ("BabyBath");
+		gate.StartMiniGame ();
+		Host.Frame ();
+		Choose ("BabyCare");
+		gate.StartMiniGame ();
 		Host.Frame ();
 		Assert.Equal (20, CCAppController.Chighscore);
 		Assert.Equal (1, CCAppController.Fhighscore);
