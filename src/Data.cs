@@ -33,6 +33,7 @@ public class Data : MonoBehaviour {
 	{
 
 		Debug.Log("Remove Ads Purchased");
+		UnlockAllPurchased ();
 	}
 
 	public static void RewardedAdWatched()

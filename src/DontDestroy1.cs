@@ -8,12 +8,13 @@ public class DontDestroy1 : MonoBehaviour {
 	
 	void Awake ()
 	{
-		// Consumes the WatchVideo.MainMenuAds flag; without it, this copy is destroyed at the end
-		// of the frame.
+		// The first copy consumes the WatchVideo.MainMenuAds flag and is kept across scene loads;
+		// a later copy is destroyed at the end of the frame and leaves the statics to the kept one.
 		if (WatchVideo.MainMenuAds) {
 			WatchVideo.MainMenuAds = false;
 		} else {
 			Destroy (gameObject);
+			return;
 		}
 
 		if (topGame) {

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class WatchVideo : MonoBehaviour
 {
-	public static bool MainMenuAds;
+	public static bool MainMenuAds = true;
 
 	void ShowRewardedAd ()
 	{

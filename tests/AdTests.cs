@@ -50,7 +50,6 @@ public class AdTests : GameTest
 	public void TheAdsAreSetUpAndTheAdMobBannerServesWhenTheServerCannotBeHad ()
 	{
 		PlayerPrefs.SetString ("Image1Url", "kept");
-		WatchVideo.MainMenuAds = true;
 		Host.LoadScene (1);
 		Assert.Equal ("https://policies.example/privacy-policy-2/", AdsIds.PrivacyPolicy);
 		Assert.Equal ("https://config.example/account-1-ios.plist", GetLink.mainServerUrl);
@@ -87,8 +86,5 @@ public class AdTests : GameTest
 
 		Host.LoadScene (2);
 		Assert.Same (topGames, GameObject.Find ("TopGames"));
-		DontDestroy1.TopGameDestory ();
-		DontDestroy1.BannerHide ();
-		Assert.False (topGames.activeSelf || promotion.activeSelf);
 	}
 }

@@ -8,7 +8,7 @@ public class PurchaseTests : GameTest
 {
 	MyIAPManager store;
 	InAppPurchased unlockAll, coins, removeAds;
-	GameObject topGames;
+	GameObject ads, promotion, topGames;
 
 	static BannerView Banner ()
 	{
@@ -24,8 +24,7 @@ public class PurchaseTests : GameTest
 
 	public PurchaseTests ()
 	{
-		WatchVideo.MainMenuAds = true;
-		Host.Build (() => {
+		Host.Register ("MainMenu", () => {
 			Make ("AdsIds").AddComponent<AdsIds> ().purchaseIDController = new [] {
 				new PurchaseID_Controller { purchaseableType = ProductType.NonConsumable, purchaseID = "com.example.unlockall" },
 				new PurchaseID_Controller { purchaseableType = ProductType.Consumable, purchaseID = "com.example.coins" },
@@ -33,23 +32,30 @@ public class PurchaseTests : GameTest
 			};
 			Make ("AdMob").AddComponent<AdMob> ();
 			CheckLink check = Make ("Check Links").AddComponent<CheckLink> ();
-			GameObject ads = Make ("Ads");
+			ads = Make ("Ads");
 			DontDestroy1 keep = ads.AddComponent<DontDestroy1> ();
-			keep.banner = check.promotionBanner = Make ("PromotionBanner", ads);
+			keep.banner = check.promotionBanner = promotion = Make ("PromotionBanner", ads, false);
 			keep.topGame = topGames = Make ("TopGames", ads);
 			store = Make ("MyIAPManager").AddComponent<MyIAPManager> ();
 			unlockAll = Button (0);
 			coins = Button (1);
 			removeAds = Button (5);
 		});
-		Host.Run (1.1f);
+	}
+
+	void MainMenu ()
+	{
+		Host.LoadScene ("MainMenu");
+		Host.Run (2.1f);
 	}
 
 	[Fact]
 	public void NothingUnlocksUnpaidAndAPaidProductUnlocksWhatItSells ()
 	{
+		MainMenu ();
 		unlockAll.Clicked ();
 		coins.Clicked ();
+		removeAds.Clicked ();
 		IStoreController controller = (IStoreController)typeof (MyIAPManager).GetField ("controller", BindingFlags.NonPublic | BindingFlags.Instance).GetValue (store);
 		store.ProcessPurchase (new PurchaseEventArgs (controller.products.WithID ("com.example.unlockall")));
 		Assert.Equal (0, PlayerPrefs.GetInt ("RemoveAds"));
@@ -59,9 +65,6 @@ public class PurchaseTests : GameTest
 		StandardPurchasingModule.TestStorePays = true;
 		coins.Clicked ();
 		Assert.Contains ("200 Coins Added", Host.Log);
-		removeAds.Clicked ();
-		Assert.Contains ("Remove Ads Purchased", Host.Log);
-		Assert.Equal (0, PlayerPrefs.GetInt ("RemoveAds"));
 		unlockAll.Clicked ();
 		Assert.Equal (1, PlayerPrefs.GetInt ("RemoveAds"));
 		Assert.True (Banner ().IsDestroyed);
@@ -76,5 +79,22 @@ public class PurchaseTests : GameTest
 		Host.Build (() => Make ("AdMob").AddComponent<AdMob> ());
 		Host.Frame ();
 		Assert.DoesNotContain ("HandleInterstitialLoaded event received.", Host.Log);
+	}
+
+	[Fact]
+	public void RemovingTheAdsAfterTheMenuLoadsAgainTakesDownTheKeptPromotionBannerAndStrip ()
+	{
+		PlayerPrefs.SetString ("CanShowPromotionBanner", "YES");
+		MainMenu ();
+		GameObject kept = ads, keptBanner = promotion, keptTopGames = topGames;
+		Assert.True (keptBanner.activeSelf && keptTopGames.activeSelf);
+		MainMenu ();
+		Assert.True (ads == null && kept != null);
+
+		StandardPurchasingModule.TestStorePays = true;
+		removeAds.Clicked ();
+		Assert.Contains ("Remove Ads Purchased", Host.Log);
+		Assert.Equal (1, PlayerPrefs.GetInt ("RemoveAds"));
+		Assert.False (keptBanner.activeSelf || keptTopGames.activeSelf);
 	}
 }
