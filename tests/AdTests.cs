@@ -1,5 +1,4 @@
 using System.IO;
-using System.Reflection;
 using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
@@ -8,11 +7,6 @@ public class AdTests : GameTest
 {
 	GameObject promotion, moreGames, topGames, dialog, button, endAds;
 	AdDialogHandler handler;
-
-	static BannerView Banner ()
-	{
-		return (BannerView)typeof (AdMob).GetField ("bannerView", BindingFlags.NonPublic | BindingFlags.Static).GetValue (null);
-	}
 
 	public AdTests ()
 	{

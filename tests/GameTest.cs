@@ -1,4 +1,6 @@
 using System;
+using System.Reflection;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
@@ -56,6 +58,14 @@ public abstract class GameTest : IDisposable
 			if (s.id == name)
 				return s.soundClip.isPlaying;
 		return false;
+	}
+
+	/// <summary>
+	/// The AdMob banner the game holds now.
+	/// </summary>
+	protected static BannerView Banner ()
+	{
+		return (BannerView)typeof (AdMob).GetField ("bannerView", BindingFlags.NonPublic | BindingFlags.Static).GetValue (null);
 	}
 
 	protected static Sprite Sprite (string name)

@@ -1,5 +1,4 @@
 using System.Reflection;
-using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
@@ -9,11 +8,6 @@ public class PurchaseTests : GameTest
 	MyIAPManager store;
 	InAppPurchased unlockAll, coins, removeAds;
 	GameObject ads, promotion, topGames;
-
-	static BannerView Banner ()
-	{
-		return (BannerView)typeof (AdMob).GetField ("bannerView", BindingFlags.NonPublic | BindingFlags.Static).GetValue (null);
-	}
 
 	static InAppPurchased Button (int number)
 	{
