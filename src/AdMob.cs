@@ -115,13 +115,15 @@ public class AdMob : MonoBehaviour
 	public static void RequestBanner()
 	{
 		string id = bannerID;
-		// Call only after Start has mapped size and position. Each call replaces the stored view,
-		// and HideBanner and DestroyBanner act only on the latest one.
+		// Call only after Start has mapped size and position. Each call destroys the stored view
+		// and replaces it, and HideBanner and DestroyBanner act only on the latest one.
+		if (bannerView != null)
+			bannerView.Destroy();
 		bannerView = new BannerView(id, adSize, adPosition);
 
 		bannerView.OnAdLoaded += HandleAdLoaded;
 		bannerView.OnAdFailedToLoad += HandleAdFailedToLoad;
-		bannerView.OnAdLoaded += HandleAdOpened;
+		bannerView.OnAdOpening += HandleAdOpened;
 		bannerView.OnAdClosed += HandleAdClosed;
 		bannerView.OnAdLeavingApplication += HandleAdLeftApplication;
 

@@ -16,7 +16,6 @@ public class CPlay : MonoBehaviour {
 		// Only colliders on the given layer mask count as a tap.
 		if(!CCAppController.backScreen && Utility.isClicked_2Dlayer(this.transform.GetComponent<Collider2D>(),lay) )
 		{
-			if(CCAppController.volume)
 			for(int i=0;i<arr.Length;i++)
 			arr[i].SetActive(true);
 			

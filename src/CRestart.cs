@@ -32,8 +32,7 @@ public class CRestart : MonoBehaviour {
 		// A tap is ignored while paused or while an ad is showing.
 		if(!CCAppController.backScreen && !CCAppController.chartBoostShow && Utility.isClicked_2Dlayer(this.transform.GetComponent<Collider2D>(),layer) )
 		{
-			if(CCAppController.volume)
-				CCAppController.gameOver=false;
+			CCAppController.gameOver=false;
 			
 			Application.LoadLevel(2);	
 		
@@ -49,7 +48,6 @@ public class CRestart : MonoBehaviour {
 			Debug.LogError("Inside ScoreCheck ");
 
 			Invoke("Load",0.01f);
-			SceneLoader.LoadScene(DProjectManager.loadSceneName);
 		
 		}
 		else
@@ -71,7 +69,8 @@ public class CRestart : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Called through Invoke; clears the round state before loading the next scene by name.
+	/// Called through Invoke; clears the round state, then loads the next scene as coming back from
+	/// gameplay.
 	/// </summary>
 	public void Load()
 	{
@@ -79,7 +78,7 @@ public class CRestart : MonoBehaviour {
 		CCAppController.Ctimeover = false;
 		CCAppController.Cbombing = false;
 		
-		SceneLoader.LoadSceneByName(DProjectManager.loadSceneName);
+		SceneLoader.LoadScene(DProjectManager.loadSceneName);
 	
 	}
 }

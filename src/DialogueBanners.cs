@@ -69,6 +69,9 @@ public class DialogueBanners : MonoBehaviour
 			Texture2D texture = new Texture2D (1, 1);
 			WWW www = new WWW (url);
 			yield return www;
+			// A failed download leaves the banner as it is.
+			if (!string.IsNullOrEmpty (www.error))
+				yield break;
 			www.LoadImageIntoTexture (texture);
 			Sprite image = Sprite.Create (texture, new Rect (0, 0, texture.width, texture.height), new Vector2 (0.5f, 0.5f));
 			myBanner.overrideSprite = image;

@@ -15,7 +15,6 @@ public class FPlay : MonoBehaviour {
 		// A tap counts only while the game is not paused.
 		if(!CCAppController.backScreen && Utility.isClicked_2D(this.transform.GetComponent<Collider2D>()) )
 		{
-			if(CCAppController.volume)
 			for(int i=0;i<plays.Length;i++)
 			plays[i].SetActive(true);
 			

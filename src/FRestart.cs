@@ -25,8 +25,7 @@ public class FRestart : MonoBehaviour {
 		// A tap is ignored while paused or while an ad is showing.
 		if(!CCAppController.backScreen && !CCAppController.chartBoostShow && Utility.isClicked_2D(this.transform.GetComponent<Collider2D>()) )
 		{
-			if(CCAppController.volume)
-				CCAppController.gameOver=false;
+			CCAppController.gameOver=false;
 			
 			Application.LoadLevel(2);	
 		}

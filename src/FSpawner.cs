@@ -159,11 +159,12 @@ public class FSpawner : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	
-	// Resets the growth counters, then clears the grid without spawning a new one.
+	// Resets the growth counters and the tap flag, then clears the grid without spawning a new one.
 	if(CCAppController.Ftimeover)
 	{
 	inrow=1;
 	ic=false;
+	FSpriteClick.isClicked=false;
 	DestroyGameObjects();
 	}
 	

@@ -15,7 +15,7 @@ public class FSpriteClick : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// The static isClicked flag means only one tap counts across all sprites until CallDestroy
-		// runs.
+		// runs or the time is over.
 		if(!CCAppController.backScreen && Utility.isClicked_2D(this.transform.GetComponent<Collider2D>()) && !isClicked)
 		{
 			

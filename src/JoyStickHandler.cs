@@ -136,8 +136,7 @@ public class JoyStickHandler : MonoBehaviour {
 				}
 			else
 				{
-					// Clears moveUp, not moveDown, so moveDown stays set.
-					moveUp=false;
+					moveDown=false;
 				}
 	   
 	   }

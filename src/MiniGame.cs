@@ -123,7 +123,7 @@ public class MiniGame : MonoBehaviour
 
     public void WatchVideoCaller()
     {
-        if (GameObject.Find("RewardedVideoCaller").activeInHierarchy)
+        if (GameObject.Find("RewardedVideoCaller") != null)
         {
             Debug.LogError("RewardedVideoCaller");
             // Stores this object's name so the rewarded-video handler can find it again when the

@@ -135,12 +135,21 @@ public class MoreGamesBanner : MonoBehaviour
 	IEnumerator downloadImg (string url, Image img)
 	{
 		if (PlayerPrefs.GetInt ("RemoveAds") != 1) {
-			Texture2D texture = new Texture2D (1, 1);
-		
-		
 			WWW www = new WWW (url);
 			yield return www;
+			// A failed download keeps the banner that is shown.
+			if (!string.IsNullOrEmpty (www.error)) {
+				www.Dispose ();
+				yield break;
+			}
+			Texture2D texture = new Texture2D (1, 1);
 			www.LoadImageIntoTexture (texture);
+			www.Dispose ();
+			// The last download's sprite and texture are released as the new ones replace them.
+			if (img.overrideSprite != null) {
+				Destroy (img.overrideSprite.texture);
+				Destroy (img.overrideSprite);
+			}
 			Sprite image = Sprite.Create (texture, new Rect (0, 0, texture.width, texture.height), new Vector2 (0.5f, 0.5f));
 			img.overrideSprite = image;
 		}

@@ -75,6 +75,9 @@ public class MoreGamesForEnd : MonoBehaviour
         WWW www = new WWW(url);
 
         yield return www;
+        // A failed download leaves the icon as it is.
+        if (!string.IsNullOrEmpty(www.error))
+            yield break;
         www.LoadImageIntoTexture(texture);
         // The sprite covers the whole texture with its pivot at the centre.
         Sprite image = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));

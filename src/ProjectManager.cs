@@ -108,7 +108,8 @@ public class ProjectManager
 
 
 		}
-		EnableDisableBoxCollider (obj, value);
+		if (obj != null)
+			EnableDisableBoxCollider (obj, value);
 
 	}
 

@@ -19,7 +19,7 @@ public class VideoButtonClicked : MonoBehaviour
             GameObject.Find("home").GetComponent<BoxCollider2D>().enabled = false;
         }
 
-        if (GameObject.Find("WatchVideoHandler").activeInHierarchy)
+        if (GameObject.Find("WatchVideoHandler") != null)
         {
             GameObject.Find("WatchVideoHandler").transform.Find("WatchVideoOrBuy").gameObject.SetActive(true);   // Watch Video Button
 

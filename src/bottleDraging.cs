@@ -97,7 +97,7 @@ public class bottleDraging : MonoBehaviour {
 				}
 			}
 
-			if (Utility.getTouched_Phase2D (0) == TouchPhase.Ended && detected) {
+			if (Utility.getTouched_Phase2D (0) == TouchPhase.Ended && (detected || isColide)) {
 
 				SendMessageOnUp ();
 

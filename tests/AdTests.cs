@@ -72,7 +72,7 @@ public class AdTests : GameTest
 		Assert.True (button.GetComponent<BoxCollider2D> ().enabled && button.GetComponent<tk2dButton> ().enabled);
 		Host.Run (0.6f);
 		Assert.False (dialog.activeSelf);
-		Assert.True (Banner () != hidden && Banner ().IsLoaded && !Banner ().IsHidden);
+		Assert.True (Banner () != hidden && Banner ().IsLoaded && !Banner ().IsHidden && hidden.IsDestroyed);
 
 		Host.Log.Clear ();
 		endAds.SetActive (true);

@@ -88,9 +88,10 @@ public class CareDragTests : CareSceneTest
 	}
 
 	[Fact]
-	public void ABottleDroppedOnItsTargetSendsItsMessageOnceAndStaysElseItGoesBack ()
+	public void ABottleDroppedOnItsTargetSendsItsMessageOnceAndGoesBackOnRelease ()
 	{
 		GameObject mouth = null, pupil = null;
+		ParticleSystem milk = null;
 		Host.Build (() => {
 			mouth = Box ("Mouth", new Vector3 (0, 2, 0));
 			mouth.AddComponent<Animator> ();
@@ -101,6 +102,7 @@ public class CareDragTests : CareSceneTest
 			bottle.SendMessageOnMouseDown = bottle.SendMessageOnMouseUp = true;
 			bottle.messageNameDown = "StartTransparency";
 			bottle.messageNameUp = "StopTransparency";
+			bottle.particle = milk = Make ("Milk").AddComponent<ParticleSystem> ();
 			pupil = Make ("Pupil");
 			EyeMovement eye = pupil.AddComponent<EyeMovement> ();
 			eye.eye = Make ("Eye");
@@ -116,9 +118,17 @@ public class CareDragTests : CareSceneTest
 		Host.Frame ();
 		Assert.True (tool.transform.position == new Vector3 (0, -3, 0));
 
-		Host.Drag (new Vector3 (0, -3, 0), new Vector3 (0, 2.5f, 0));
-		Assert.InRange (tool.transform.position.y, 1, 2);
-		Assert.Equal (new [] { "StartTransparency255", "StartTransparency0", "StartTransparency255", "DefaultState" }, mouth.GetComponent<Animator> ().triggers);
+		Host.TouchDown (Host.ScreenPoint (new Vector3 (0, -3, 0)));
+		Host.Frame ();
+		Hold (new Vector3 (0, 2.5f, 0));
+		Hold (new Vector3 (0, 3, 0));
+		Assert.InRange (tool.transform.position.y, 1, 2.5f);
+		Assert.True (milk.isPlaying);
+		Host.TouchUp ();
+		Host.Frame ();
+		Assert.True (tool.transform.position == new Vector3 (0, -3, 0));
+		Assert.False (milk.isPlaying);
+		Assert.Equal (new [] { "StartTransparency255", "StartTransparency0", "StartTransparency255", "DefaultState", "StartTransparency0" }, mouth.GetComponent<Animator> ().triggers);
 	}
 
 	[Fact]

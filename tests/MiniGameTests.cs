@@ -252,7 +252,9 @@ public class MiniGameTests : GameTest
 		Assert.False (timer.gameObject.activeSelf);
 		Host.Frame ();
 		Assert.Equal (new [] { "Score : 25", "25", "25" }, Host.Labels);
+		Host.Run (0.1f);
 		Assert.Equal ("BabyBath", Application.loadedLevelName);
+		Assert.Equal (0, CCAppController.Cscore);
 		Assert.Equal (25, PlayerPrefs.GetInt ("CHighScore"));
 		Assert.True (ProjectManager.isFromGamePlay);
 	}
@@ -316,6 +318,9 @@ public class MiniGameTests : GameTest
 		Assert.Equal (2, CCAppController.FnoOfGames);
 		Assert.Contains ("Score : 1", Host.Labels);
 		Assert.Contains (GameObject.Find ("Background").GetComponent<SpriteRenderer> ().sprite.name, new [] { "Park", "Room" });
+		FTimer oddTimer = GameObject.Find ("OddTimer").GetComponent<FTimer> ();
+		Host.RunUntil (() => oddTimer.timer < 0.3f);
+		Host.Tap (Array.Find (Cells (), cell => !cell.GetComponent<FSpriteClick> ().isOdd));
 		Host.RunUntil (() => CCAppController.Ftimeover);
 		Host.Frame ();
 		Assert.Empty (Cells ());
@@ -324,6 +329,9 @@ public class MiniGameTests : GameTest
 		Assert.Equal ("BabyCare", Application.loadedLevelName);
 		Assert.Equal (1, PlayerPrefs.GetInt ("FHighScore"));
 		Assert.Equal (0, CCAppController.Fscore);
+		StartOddOne ();
+		Host.Tap (Array.Find (Cells (), cell => cell.GetComponent<FSpriteClick> ().isOdd));
+		Assert.Equal (1, CCAppController.Fscore);
 	}
 
 	[Fact]

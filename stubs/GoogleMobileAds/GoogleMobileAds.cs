@@ -34,6 +34,7 @@ namespace GoogleMobileAds.Api
         public event EventHandler<EventArgs> OnAdLoaded;
         // Never raised: loads always succeed and nobody taps the ad here.
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad { add { } remove { } }
+        public event EventHandler<EventArgs> OnAdOpening { add { } remove { } }
         public event EventHandler<EventArgs> OnAdClosed { add { } remove { } }
         public event EventHandler<EventArgs> OnAdLeavingApplication { add { } remove { } }
 

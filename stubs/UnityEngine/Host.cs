@@ -262,6 +262,8 @@ namespace UnityEngine
 						DestroyObject (g);
 					else if (o is Component c)
 						DestroyComponent (c);
+					else
+						o.destroyed = true;
 				destroyQueue.Clear ();
 				if (pendingLoad >= 0)
 					DoLoad ();

@@ -185,6 +185,11 @@ namespace UnityEngine
 			texture.width = png ? b [16] << 24 | b [17] << 16 | b [18] << 8 | b [19] : 8;
 			texture.height = png ? b [20] << 24 | b [21] << 16 | b [22] << 8 | b [23] : 8;
 		}
+
+		/// <summary>
+		/// The download holds nothing native here to release.
+		/// </summary>
+		public void Dispose () { }
 	}
 }
 
