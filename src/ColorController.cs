@@ -3,10 +3,6 @@ using UnityEngine;
 public class ColorController : MonoBehaviour
 {
 
-	public ColorController ()
-	{
-	}
-
 	/// <summary>
 	/// These trigger names must match parameters in this object's Animator Controller.
 	/// </summary>

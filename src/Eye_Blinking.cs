@@ -2,10 +2,6 @@ using UnityEngine;
 using System.Collections;
 
 public class Eye_Blinking : MonoBehaviour {
-	public Eye_Blinking ()
-	{
-		
-	}
 	/// <summary>
 	/// Each enable starts a new loop. Deactivating the object stops its coroutines.
 	/// </summary>

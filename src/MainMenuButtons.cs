@@ -4,10 +4,6 @@ using System.Collections;
 public class MainMenuButtons : MonoBehaviour
 {
 
-	public MainMenuButtons()
-	{
-	}
-
 
 
 	void Awake ()

@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class videoEroorPopup : MonoBehaviour
 {
-    public videoEroorPopup()
-    {
-    }
    
     /// <summary>
     /// Showing the popup pauses scaled time, and only crossBtn resumes it.
