@@ -68,7 +68,7 @@ public class CHitting : MonoBehaviour {
 
 				CCAppController.Cbombing=true;
 				
-				objectinstantiate=Instantiate(bomb,transform.position,transform.rotation) as GameObject;
+				objectinstantiate=Instantiate(bomb,transform.position,transform.rotation);
 				// Lets the generator spawn again after the bomb has been tapped.
 				this.gameObject.GetComponentInParent<CGeneratingObjects>().alreadyGenerate=false;
 				
@@ -97,7 +97,7 @@ public class CHitting : MonoBehaviour {
 				character=true;
 				
 				anim.SetTrigger("Scale");
-				inst=Instantiate(charscore,transform.position,transform.rotation) as GameObject;
+				inst=Instantiate(charscore,transform.position,transform.rotation);
 			}
 				
 			// Type 2 adds two seconds to the countdown on the object named "Timmer".
@@ -108,7 +108,7 @@ public class CHitting : MonoBehaviour {
 			
 				GameObject timmer=GameObject.Find("Timmer");
 				timmer.GetComponent<CTimer>().timer+=2;			
-				inst=Instantiate(time,transform.position,transform.rotation) as GameObject;
+				inst=Instantiate(time,transform.position,transform.rotation);
 			}
 				
 			// Type 3 is a coin worth 20 points, once per showing.
@@ -118,7 +118,7 @@ public class CHitting : MonoBehaviour {
 				coin=true;
 				
 				anim.SetTrigger("Scale");
-				inst=Instantiate(coinscore,transform.position,transform.rotation) as GameObject;		}
+				inst=Instantiate(coinscore,transform.position,transform.rotation);		}
 		}
 	}
 }

@@ -96,11 +96,11 @@ public class FSpawner : MonoBehaviour {
 			
 			if(r==k)
 			{
-				spritez[k]=Instantiate(character[1],position,Quaternion.identity) as GameObject;	
+				spritez[k]=Instantiate(character[1],position,Quaternion.identity);	
 			}
 			else
 			{
-				spritez[k]=Instantiate(character[0],position,Quaternion.identity) as GameObject;
+				spritez[k]=Instantiate(character[0],position,Quaternion.identity);
 			}
 		x=x+spriteWidth*2;
 		k++;

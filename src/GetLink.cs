@@ -45,9 +45,9 @@ public class GetLink : MonoBehaviour
 				ratingDictionary = manipulateXMLString (www.text);
 				// Each listed key must be in the server list. A missing one throws
 				// KeyNotFoundException and stops the remaining copies.
-				PlayerPrefs.SetString ("SwapBanners", ("" + ratingDictionary ["SwapBanners"]).ToString ());
-				PlayerPrefs.SetString ("CanshowPromotionIcons", ("" + ratingDictionary ["CanshowPromotionIcons"]).ToString ());
-				PlayerPrefs.SetString ("CanShowPromotionBanner", ("" + ratingDictionary ["CanShowPromotionBanner"]).ToString ());
+				PlayerPrefs.SetString ("SwapBanners", ratingDictionary ["SwapBanners"]);
+				PlayerPrefs.SetString ("CanshowPromotionIcons", ratingDictionary ["CanshowPromotionIcons"]);
+				PlayerPrefs.SetString ("CanShowPromotionBanner", ratingDictionary ["CanShowPromotionBanner"]);
 
 				switch (ResolutionTypeName) {
 				case ResolutionType.Portrait:
@@ -79,7 +79,7 @@ public class GetLink : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt ("RemoveAds") != 1) {
 			for (int i = 1; i <= count; i++) {
-				PlayerPrefs.SetString (before + i + after, ("" + ratingDictionary [before + i + after]).ToString ());
+				PlayerPrefs.SetString (before + i + after, ratingDictionary [before + i + after]);
 			}
 		}
 	}

@@ -38,7 +38,7 @@ public class particles_script : MonoBehaviour
         // Only Ending_celebrations is moved after spawning, to local position (0, -6.62).
         if (n == Particle_name.Ending_celebrations)
         {
-            ParticleSystem o = Instantiate(Particleclass.particles, Vector3.zero, Particleclass.particles.transform.rotation) as ParticleSystem;
+            ParticleSystem o = Instantiate(Particleclass.particles, Vector3.zero, Particleclass.particles.transform.rotation);
             o.transform.localPosition = new Vector2(0, -6.62f);
         }
         else
