@@ -114,12 +114,11 @@ public class AdMob : MonoBehaviour
 	/// </summary>
 	public static void RequestBanner()
 	{
-		string id = bannerID;
 		// Call only after Start has mapped size and position. Each call destroys the stored view
 		// and replaces it, and HideBanner and DestroyBanner act only on the latest one.
 		if (bannerView != null)
 			bannerView.Destroy();
-		bannerView = new BannerView(id, adSize, adPosition);
+		bannerView = new BannerView(bannerID, adSize, adPosition);
 
 		bannerView.OnAdLoaded += HandleAdLoaded;
 		bannerView.OnAdFailedToLoad += HandleAdFailedToLoad;
@@ -174,10 +173,9 @@ public class AdMob : MonoBehaviour
 	/// Request Interstitial .
 	/// </summary>
 	private static void RequestInterstitial(){
-		string id = interstitialID;
 		// Every request builds a new InterstitialAd with its own handlers, replacing the previous
 		// reference.
-		interstitial = new InterstitialAd(id);
+		interstitial = new InterstitialAd(interstitialID);
 		// Called when an ad request has successfully loaded.
 		interstitial.OnAdLoaded += HandleInterstitialLoaded;
 		// Called when an ad request failed to load.

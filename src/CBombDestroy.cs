@@ -15,8 +15,7 @@ public class CBombDestroy : MonoBehaviour {
 	void Dest()
 	{
 		// Needs an object named Timmer holding CTimer; zeroes its timer and sets Ctimeover.
-		GameObject CTimer=GameObject.Find("Timmer");
-		CTimer.GetComponent<global::CTimer>().timer = 0;
+		GameObject.Find("Timmer").GetComponent<CTimer>().timer = 0;
 		CCAppController.Ctimeover = true;
 		Destroy(gameObject);
 	}
