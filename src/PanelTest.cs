@@ -1,12 +1,12 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class PanelTEst : MonoBehaviour
+public class PanelTest : MonoBehaviour
 {
     /// <summary>
     /// Set in Start, so other scripts reading it during Awake still see null.
     /// </summary>
-    public static PanelTEst instance;
+    public static PanelTest instance;
     public bool isChildActive;
     // Use this for initialization
     void Start()
