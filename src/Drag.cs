@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class Drag : MonoBehaviour
 {
-    Vector3 Initial_posoition;
+    Vector3 initialPosition;
     Vector2 offset;
     public float moveAway;
     bool check = false;
@@ -35,7 +35,7 @@ public class Drag : MonoBehaviour
                 // 0.5 give offset (0,0.5).
                 offset = new Vector2(gameObject.transform.position.x - Utility.getPositionVector2().x, gameObject.transform.position.y + moveAway - Utility.getPositionVector2().y);
                 check = true;
-                Initial_posoition = transform.position;
+                initialPosition = transform.position;
                 if (indicator != null)
                 {
                     indicator.SetActive(false);
@@ -58,7 +58,7 @@ public class Drag : MonoBehaviour
         {
             check = false;
             // Release always snaps the object back to where the drag began.
-            transform.position = Initial_posoition;
+            transform.position = initialPosition;
 
             if (spriteToChange.Length != 0)
             {

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class DragHh : MonoBehaviour
 {
-    Vector3 Initial_posoition;
+    Vector3 initialPosition;
     Vector2 offset;
     public float moveAway;
     bool check = false;
@@ -27,7 +27,7 @@ public class DragHh : MonoBehaviour
                 // both at (0,0) with moveAway 1 keep it one unit above the finger.
                 offset = new Vector2(gameObject.transform.position.x - Utility.getPositionVector2().x, gameObject.transform.position.y + moveAway - Utility.getPositionVector2().y);
                 check = true;
-                Initial_posoition = transform.position;
+                initialPosition = transform.position;
                 if (indicator != null)
                 {
                     indicator.SetActive(false);
@@ -52,7 +52,7 @@ public class DragHh : MonoBehaviour
         if (Utility.getTouched_Phase2D(0) == TouchPhase.Ended && check == true)
         {
             check = false;
-            transform.position = Initial_posoition;
+            transform.position = initialPosition;
 
             if (spriteToChange.Length != 0)
             {

@@ -43,7 +43,7 @@ public class FSpawner : MonoBehaviour {
 	public GameObject[] character9;
 	public GameObject[] character10;
 	
-	private static bool ic;
+	private static bool increaseColumn;
 
 	public ArrayList charList = new ArrayList();
 	
@@ -138,18 +138,18 @@ public class FSpawner : MonoBehaviour {
 	 if(inrow==2)
 	 {
 		inrow=0;
-		if(ic)
+		if(increaseColumn)
 		{
 		if(noOfColumns<4)
 		noOfColumns++;
 		
-		ic=false;
+		increaseColumn=false;
 		}
 		else
 		{
 		if(noOfRows<4)
 		noOfRows++;
-		ic=true;
+		increaseColumn=true;
 
 		}
 	 }
@@ -163,7 +163,7 @@ public class FSpawner : MonoBehaviour {
 	if(CCAppController.Ftimeover)
 	{
 	inrow=1;
-	ic=false;
+	increaseColumn=false;
 	FSpriteClick.isClicked=false;
 	DestroyGameObjects();
 	}

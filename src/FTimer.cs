@@ -7,7 +7,7 @@ public class FTimer : MonoBehaviour {
 	public float timer;
 	public GUIStyle testFont;
 	
-	private string secondss;
+	private string seconds;
 	public static string totalTime;
 	public Vector2 timerPosition;
 	
@@ -49,9 +49,9 @@ public class FTimer : MonoBehaviour {
         
         // The value is cut down to whole seconds and padded to two digits, so 5.3 shows as "05".
         int time = (int)timer;
-        secondss = time.ToString();
-        if(secondss.Length == 1)
-            secondss = "0" + secondss;
+        seconds = time.ToString();
+        if(seconds.Length == 1)
+            seconds = "0" + seconds;
  
 	}
 	void OnGUI()
@@ -59,7 +59,7 @@ public class FTimer : MonoBehaviour {
 		// Font size follows screen width, based on 65 units.
 		testFont.fontSize=(int)CCAppController.getMWidth(65);
 			
-      totalTime=secondss;
+      totalTime=seconds;
         
         GUI.Label( new Rect( CCAppController.getMWidth(timerPosition.x),CCAppController.getMHeight( timerPosition.y),0,0), totalTime ,testFont); 
     }

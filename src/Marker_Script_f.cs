@@ -90,13 +90,13 @@ public class Marker_Script_f : MonoBehaviour
 		{
 			// distance sets the depth for ScreenToWorldPoint; 10 suits a camera ten units from the
 			// sprites.
-			Vector3 a= new Vector3(Input.mousePosition.x, Input.mousePosition.y, distance);
+			Vector3 screenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, distance);
 	
 		ProjectManager.PlaySound(SoundName.marker, false, 0f);
-		    Vector3 b = Camera.main.ScreenToWorldPoint(a);
+		    Vector3 worldPoint = Camera.main.ScreenToWorldPoint(screenPoint);
 		    // The lower bound is the current x, so the marker only ever moves right; y stays
-		    // fixed. With b.x 1.0, offset 0.3 and x 0.5 it moves to 1.3.
-		    transform.position = new Vector2(Mathf.Clamp(b.x + offset.x, transform.position.x, 2.4f), transform.position.y);
+		    // fixed. With worldPoint.x 1.0, offset 0.3 and x 0.5 it moves to 1.3.
+		    transform.position = new Vector2(Mathf.Clamp(worldPoint.x + offset.x, transform.position.x, 2.4f), transform.position.y);
 		  
 		    // Exact float compare works because Clamp returns the bound 2.4f itself; later drags
 		    // repeat the completion steps.

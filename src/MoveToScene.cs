@@ -60,18 +60,18 @@ public class MoveToScene : MonoBehaviour
     void ShowDialog()
     {
         dialogPreviousLevel.SetActive(true);
-        S_H__BackButtons(false);
+        EnableButtons(false);
     }
     void HideDialog()
     {
         dialogPreviousLevel.SetActive(false);
-        S_H__BackButtons(true);
+        EnableButtons(true);
     }
     /// <summary>
     /// Turns off every scene button and the home and sound buttons while the dialog is open, so
     /// taps don't reach the buttons behind it.
     /// </summary>
-    void S_H__BackButtons(bool value)
+    void EnableButtons(bool value)
     {
         for (int i = 1; i <= 8; i++)
         {

@@ -6,12 +6,12 @@ public class powderAnim : MonoBehaviour
     public GameObject Child;
     public GameObject particles;
     public GameObject SceneUnlock;
-    Vector3 initaialPosition;
+    Vector3 initialPosition;
     void Awake()
     {
         // Stores the child's start position so endingAnim can put it back when the animation is
         // played again.
-        initaialPosition = Child.transform.position;
+        initialPosition = Child.transform.position;
     }
     void OnEnable()
     {
@@ -35,7 +35,7 @@ public class powderAnim : MonoBehaviour
         powderMain.GetComponent<SpriteRenderer>().enabled = true;
         // Deactivating fires OnDisable, which turns the back button on again.
         this.gameObject.SetActive(false);
-        gameObject.transform.GetChild(0).gameObject.transform.position = initaialPosition;
+        gameObject.transform.GetChild(0).gameObject.transform.position = initialPosition;
         mainWorking.isClickAvailble = true;
     }
     void activeateParticles()
