@@ -106,8 +106,7 @@ public class CHitting : MonoBehaviour {
 				anim.SetTrigger("Scale");
 				clock=true;
 			
-				GameObject timmer=GameObject.Find("Timmer");
-				timmer.GetComponent<CTimer>().timer+=2;			
+				GameObject.Find("Timmer").GetComponent<CTimer>().timer+=2;
 				inst=Instantiate(time,transform.position,transform.rotation);
 			}
 				
